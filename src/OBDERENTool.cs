@@ -1,0 +1,1081 @@
+using CsvHelper;
+using log4net;
+using Newtonsoft.Json;
+using Renci.SshNet;
+using Renci.SshNet.Common;
+using System;
+using System.Collections.Generic;
+using System.Net;
+using System.Net.Http.Headers;
+using System.Net.NetworkInformation;
+using System.Net.Sockets;
+using System.Threading;
+using System.Threading.Tasks;
+using System.Windows.Forms;
+
+namespace OBDERENTool
+{
+    public partial class OBDERENTool : Form
+    {
+        /// <summary>
+        /// Runs on a thread-pool thread, one call per address. The probes are ordered stats, system
+        /// info, pools, power, then working mode; each step runs only if every earlier step
+        /// succeeded, and the first failure records its own state and ends the scan for that
+        /// address. Only an address that passes every step is added to m_IPGoodMiners and marked
+        /// Normal.
+        /// </summary>
+        private async void ipAsyncScan(object obj)
+        {
+            string ip = (string)obj;
+            string systemInfoURL = "http://" + ip + "/cgi-bin/luci/get_system_info.cgi";
+            string statsURL = "http://" + ip + "/cgi-bin/luci/stats.cgi";
+            string poolsURL = "http://" + ip + "/cgi-bin/luci/get_miner_conf.cgi";
+            string powerURL = "http://" + ip + "/cgi-bin/luci/get_power.cgi";
+            string workmodeURL = "http://" + ip + "/cgi-bin/luci/getworkmode.cgi";
+            logAndOutput("ipAsyncScan start scan:" + ip + m_bCancelScan.ToString());
+
+            // Cancellation is checked only before the first request; a scan already past this
+            // point runs to completion or to its first failure.
+            if (m_bCancelScan)
+            {
+                updateMinerStatus(ip, MinerStateEnum.ScanCancelled);
+                logAndOutput("ipAsyncScan cancel scan:" + ip);
+                return;
+            }
+
+            logAndOutput("ipAsyncScan get stats:" + ip + statsURL);
+            // Stats uses a single request with no retry, while the later probes go through
+            // asyncCheckAndGet with m_scanAutoRetryTimes, so an address that does not answer here
+            // is given up on immediately.
+            string resultStats = await httpGetAsync(ip, statsURL, m_scanTimeout);
+            if (resultStats == null)
+            {
+                updateMinerStatus(ip, MinerStateEnum.StatsRefused);
+                logAndOutput("ipAsyncScan get stats 被拒:" + ip);
+                return;
+            }
+
+            if (false == updateMinerStats(ip, resultStats))
+            {
+                updateMinerStatus(ip, MinerStateEnum.StatsFailed);
+                logAndOutput("ipAsyncScan get stats 失败或异常:" + ip);
+                return;
+            }
+
+            logAndOutput("ipAsyncScan get systemInfo:" + systemInfoURL);
+            string resultSystemInfo = await asyncCheckAndGet(ip, systemInfoURL, m_scanTimeout, m_scanAutoRetryTimes);
+            if (resultSystemInfo == null)
+            {
+                // A null result after a cancel is treated as the cancel, not as a refusal, so it
+                // is neither counted in m_statusexp nor shown as refused.
+                if (!m_bCancelScan)
+                {
+                    m_statusexp++;
+                    updateMinerStatus(ip, MinerStateEnum.SysInfoRefused);
+                    logAndOutput("ipAsyncScan get system info 被拒:" + ip);
+                }
+                return;
+            }
+
+            if (false == updateMinerSystemInfo(ip, resultSystemInfo))
+            {
+                m_statusexp++;
+                updateMinerStatus(ip, MinerStateEnum.SysInfoFailed);
+                logAndOutput("ipAsyncScan get system info 失败或异常:" + ip);
+                return;
+            }
+
+            logAndOutput("ipAsyncScan get pools:" + poolsURL);
+            string resultPools = await asyncCheckAndGet(ip, poolsURL, m_scanTimeout, m_scanAutoRetryTimes);
+            if (resultPools == null)
+            {
+                if (!m_bCancelScan)
+                {
+                    m_statusexp++;
+                    updateMinerStatus(ip, MinerStateEnum.PoolRefused);
+                    logAndOutput("ipAsyncScan get pools 被拒:" + ip);
+                }
+                return;
+            }
+
+            if (false == updateMinerPools(ip, resultPools))
+            {
+                m_statusexp++;
+                updateMinerStatus(ip, MinerStateEnum.PoolFailed);
+                logAndOutput("ipAsyncScan get pools 失败:" + ip);
+                return;
+            }
+
+            logAndOutput("ipAsyncScan get power:" + powerURL);
+            string resultPower = await asyncCheckAndGet(ip, powerURL, m_scanTimeout, m_scanAutoRetryTimes);
+            if (resultPower == null)
+            {
+                if (!m_bCancelScan)
+                {
+                    m_statusexp++;
+                    updateMinerStatus(ip, MinerStateEnum.PowerRefused);
+                    logAndOutput("ipAsyncScan get power 被拒:" + ip);
+                }
+                return;
+            }
+
+            if (false == updateMinerPower(ip, resultPower))
+            {
+                m_statusexp++;
+                updateMinerStatus(ip, MinerStateEnum.PowerFailed);
+                logAndOutput("ipAsyncScan get power 失败:" + ip);
+                return;
+            }
+
+            logAndOutput("ipAsyncScan get workingmode:" + workmodeURL);
+            // With m_showHBFailrate nonzero the working-mode probe is skipped and the address is
+            // counted in m_normal instead.
+            if (m_showHBFailrate == 0)
+            {
+                string resultWorkingMode = await asyncCheckAndGet(ip, workmodeURL, m_scanTimeout, m_scanAutoRetryTimes);
+                if (resultWorkingMode == null)
+                {
+                    if (!m_bCancelScan)
+                    {
+                        m_statusexp++;
+                        updateMinerStatus(ip, MinerStateEnum.WorkModeRefused);
+                        logAndOutput("ipAsyncScan get working mode 被拒:" + ip);
+                    }
+                    return;
+                }
+            
+                if (false == updateMinerWorkingMode(ip, resultWorkingMode))
+                {
+                    m_statusexp++;
+                    updateMinerStatus(ip, MinerStateEnum.WorkModeFailed);
+                    logAndOutput("ipAsyncScan get working mode 失败:" + ip);
+                    return;
+                }
+            }
+            else
+            {
+                m_normal++;
+            }
+
+            logAndOutput("ipAsyncScan add to good miners." + ip);
+
+            // m_alive and m_normal are incremented from many pool threads without a lock, and
+            // m_IPGoodMiners is added to the same way.
+            m_alive++;
+            this.m_IPGoodMiners.Add(ip);
+            updateMinerStatus(ip, MinerStateEnum.Normal);
+        }
+
+        private void doAsyncIPScan(string ip)
+        {
+            ThreadPool.QueueUserWorkItem(ipAsyncScan, ip);
+        }
+
+        private void updateMonitorProgressHandler(string ip)
+        {
+            logAndOutput("monitor showSuccessOnlyMiners " + ip);
+            showSuccessOnlyMiners(false);
+        }
+
+        /// <summary>
+        /// Synchronous refresh used while monitoring. Unlike the scan, a failed probe does not stop
+        /// later probes, and parse failures are ignored, so a miner keeps any values it had before.
+        /// </summary>
+        private void ipSyncMonitor(string ip)
+        {
+            // 获取系统信息
+            string systemInfoURL = "http://" + ip + "/cgi-bin/luci/get_system_info.cgi";
+
+            string statsURL = "http://" + ip + "/cgi-bin/luci/stats.cgi";
+
+            // 获取池子信息
+            string poolsURL = "http://" + ip + "/cgi-bin/luci/get_miner_conf.cgi";
+
+            // 获取功率信息
+            string powerURL = "http://" + ip + "/cgi-bin/luci/get_power.cgi";
+
+            // 获取工作模式信息
+            string workmodeURL = "http://" + ip + "/cgi-bin/luci/getworkmode.cgi";
+
+            logAndOutput("ipSyncMonitor get stats:" + statsURL);
+            string resultStats = httpGetSync(ip, statsURL, m_scanTimeout);
+            if (resultStats != null)
+            {
+                updateMinerStats(ip, resultStats);
+            }
+            
+            logAndOutput("ipSyncMonitor get systemInfo:" + systemInfoURL);
+            string resultSystemInfo = httpGetSync(ip, systemInfoURL, m_scanTimeout);
+            if (resultSystemInfo == null)
+            {
+                logAndOutput("ipSyncMonitor get systemInfo 返回空串。");
+            }
+            else
+            {
+                updateMinerSystemInfo(ip, resultSystemInfo);
+            }
+
+            logAndOutput("ipSyncMonitor get pools:" + poolsURL);
+            string resultPools = httpGetSync(ip, poolsURL, m_scanTimeout);
+            if (resultPools == null)
+            {
+                logAndOutput("ipSyncMonitor get pools 返回空串。");
+            }
+            else
+            {
+                updateMinerPools(ip, resultPools);
+            }
+
+            logAndOutput("ipSyncMonitor get power:" + powerURL);
+            string resultPower = httpGetSync(ip, powerURL, m_scanTimeout);
+            if (resultPower != null)
+            {
+                updateMinerPower(ip, resultPower);
+            }
+
+            logAndOutput("ipSyncMonitor get workingmode:" + workmodeURL);
+            if (m_showHBFailrate == 0)
+            {
+                string resultWorkingMode = httpGetSync(ip, workmodeURL, m_scanTimeout);
+                if (resultWorkingMode != null)
+                {
+                    updateMinerWorkingMode(ip, resultWorkingMode);
+                }
+            }
+
+            // The grid may only be touched on the UI thread, so the refresh is marshalled with
+            // Invoke; this call blocks until the UI thread has run it.
+            updateMonitorProgress updateMonitorProgressDelegate = new updateMonitorProgress(this.updateMonitorProgressHandler);
+            //DATAGRIDVIEW支持异步更新，采用Invoke方式。
+            this.Invoke(updateMonitorProgressDelegate, new object[] { ip });
+
+            logAndOutput("ipSyncMonitor exit.");
+        }
+
+        private void disableControls()
+        {
+            button_IPAdd.Enabled = false;
+            button_IPDelete.Enabled = false;
+            button_Scan.Enabled = false;
+            button_configAll.Enabled = false;
+            button_configSelected.Enabled = false;
+            button_monitor.Enabled = false;
+            button_rebootAll.Enabled = false;
+            button_rebootSelected.Enabled = false;
+            button_FWUpgrade.Enabled = false;
+            button_lanugeSelect.Enabled = false;
+            checkBox_successOnly.Enabled = false;
+            button_remoteCtrl.Enabled = false;
+            button_export.Enabled = false;
+            button_settings.Enabled = false;
+            button_IPAutoImport.Enabled = false;
+            ButtonBindIP.Enabled = false;
+        }
+
+        private void enableControls()
+        {
+            button_IPAdd.Enabled = true;
+            button_IPDelete.Enabled = true;
+            button_Scan.Enabled = true;
+            button_configAll.Enabled = true;
+            button_configSelected.Enabled = true;
+            button_monitor.Enabled = true;
+            button_rebootAll.Enabled = true;
+            button_rebootSelected.Enabled = true;
+            button_FWUpgrade.Enabled = true;
+            button_lanugeSelect.Enabled = true;
+            checkBox_successOnly.Enabled = true;
+            button_remoteCtrl.Enabled = true;
+            button_export.Enabled = true;
+            button_settings.Enabled = true;
+            button_IPAutoImport.Enabled = true;
+            ButtonBindIP.Enabled = true;
+        }   
+
+        private void button_cancelScan_Click(object sender, EventArgs e)
+        {
+            this.m_bCancelScan = true;
+            logAndOutput("button_cancelScan_Click:" + this.m_bCancelScan.ToString());
+        }
+
+        private void get_Scan_IPs(ip_range range)
+        {
+            uint s1_start = range.ip_start.s1, s1_end = range.ip_end.s1;
+            uint s2_start = range.ip_start.s2, s2_end = range.ip_end.s2;
+            uint s3_start = range.ip_start.s3, s3_end = range.ip_end.s3;
+            uint s4_start = range.ip_start.s4, s4_end = range.ip_end.s4;
+            ip_address ip;
+
+            for(uint i = s1_start; i <= s1_end; ++i)
+            {
+                for(uint j = s2_start; j <= s2_end; ++j)
+                {
+                    for(uint k = s3_start; k <= s3_end; ++k)
+                    {
+                        for(uint l = s4_start; l <= s4_end; ++l)
+                        {
+                            ip = new ip_address(i, j, k, l);
+                            // An address can appear in several checked ranges or groups; this
+                            // check keeps each address scanned, listed and counted once, so
+                            // m_totalScan matches the number of rows and the progress maximum.
+                            if (!m_IPToBeScanned.Contains(ip.ToString()))
+                            {
+                                this.m_IPToBeScanned.Add(ip.ToString());          
+                                minerState miner = new minerState(ip.ToString());
+                                miner.State = Language.LanguageGetMinerState(miner.eState);
+                                this.m_minerStateList.Add(miner);
+                                this.m_totalScan ++;
+
+                            }
+                        }
+                        // Widen the last octet to its full span once the first sub-range has been
+                        // walked, so every following third-octet value covers .0 through .255.
+                        s4_start = 0;
+                        s4_end = 255;
+                    }
+                    s3_start = 0;
+                    s3_end = 255;
+                }
+                s2_start = 0;
+                s2_end = 255;
+            }
+        }
+
+        /// <summary>
+        /// Refused while monitoring is running, because both paths write the same miner state list.
+        /// </summary>
+        private void button_Scan_Click(object sender, EventArgs e)
+        {
+            if (m_bMonitoring)
+            {
+                if (CurLanguage.Equals(Language.m_astrSupportLanguage[0]))
+                {
+                    MessageBoxEX.ShowOBDERENTool(this, "Miner monitor is ongoing，please cancel monitoring", "Miner Scan", MessageBoxButtons.OK, MessageBoxIcon.Asterisk, new string[] { "OK" });
+                }
+                else
+                {
+                    MessageBoxEX.ShowOBDERENTool(this, "矿机监控正在运行，请先取消监控！", "矿机扫描", MessageBoxButtons.OK, MessageBoxIcon.Asterisk, new string[] { "OK" });
+                }
+                return;
+            }
+
+            this.checkBox_successOnly.Checked = false;
+            // Clear every list and counter before building the new address set, so rows and counts
+            // from the previous scan are not mixed in.
+            this.m_minerStateList.Clear();
+            this.m_IPToBeScanned.Clear();
+            this.m_IPGoodMiners.Clear();
+            m_bCancelScan = false;
+
+            this.m_totalScan = 0;
+            this.resetStats();
+
+                // Column auto-sizing is switched off before thousands of rows are added.
+                foreach (DataGridViewColumn col in dataGridView_minerStates.Columns)
+                {
+                    col.AutoSizeMode = DataGridViewAutoSizeColumnMode.NotSet;
+                }
+
+                try
+                {
+                    for (int i = 0; i < checkedListBox_IPRange.Items.Count; i++)
+                    {
+                        if (checkedListBox_IPRange.GetItemChecked(i))
+                        {
+                            String ip = checkedListBox_IPRange.Items[i].ToString();
+                            foreach (ip_range ipr in this.m_IPRangeDict[ip])
+                            {
+                                // A group's entry in the list may be checked while some ranges
+                                // inside it are unchecked; those ranges are skipped.
+                                if (ipr.ip_range_checked == false) continue;
+                                get_Scan_IPs(ipr);
+                            }
+                        }
+                    }
+                }
+                catch (Exception)
+                {
+                    logAndOutput("button_scan_Click add m_minerStateList, m_lockObject happen exception ");
+                }
+
+            if (this.m_IPToBeScanned.Count == 0)
+            {
+                if (CurLanguage.Equals(Language.m_astrSupportLanguage[0]))
+                {
+                    MessageBoxEX.ShowOBDERENTool(this, "Select a valid IP range", "valid IP range!", MessageBoxButtons.OK, MessageBoxIcon.Asterisk, new string[] { "OK" });
+                }
+                else
+                {
+                    MessageBoxEX.ShowOBDERENTool(this, "请选择有效的IP段", "有效的IP段！", MessageBoxButtons.OK, MessageBoxIcon.Asterisk, new string[] { "OK" });
+                }
+                return;
+            }
+
+            this.progressBar_scan.Value = 0;
+            progressBar_scan.Style = ProgressBarStyle.Blocks;
+            // The progress maximum is the number of distinct addresses, so each finished address
+            // should step the bar by one.
+            progressBar_scan.Maximum = (Int32)this.m_totalScan;
+            progressBar_scan.Minimum = 0;
+            progressBar_scan.MarqueeAnimationSpeed = 100;
+            progressBar_scan.Step = 1;
+            this.label_scanProgress.Text = "0%";
+            this.label_scanProgress.Refresh();
+            disableControls();
+
+                // Each address is queued to the thread pool; this handler returns at once and the
+                // controls stay disabled until the scan ends elsewhere.
+                foreach (string IP in this.m_IPToBeScanned)
+                {
+                    logAndOutput("scan ip:" + IP);
+                    doAsyncIPScan(IP);
+                }
+        }
+
+        private string ip_ranges_key(List<ip_range> ip_ranges)
+        {
+            string ipkey = string.Empty;
+            string ipdescription = "";
+            foreach (ip_range ipr in ip_ranges)
+            {
+                if (string.IsNullOrEmpty(ipdescription))
+                {
+                    ipdescription = ipr.ip_start.ToString() + "~" + ipr.strIpEnd;
+                }
+                else
+                {
+                    // ipdescription is replaced, not appended, on each pass; the join happens in
+                    // ipkey below.
+                    ipdescription = ", " + ipr.ip_start.ToString() + "~" + ipr.strIpEnd;
+                }
+
+                ipkey += ipdescription;
+            }
+
+            return ipkey;
+        }
+
+        /// <summary>
+        /// The list text doubles as the key into m_IPRangeDict, so a group whose comment and ranges
+        /// match an existing entry is rejected with a message and not added. An empty range list
+        /// adds nothing and returns false.
+        /// </summary>
+        private bool ip_group_add(List<ip_range> ip_ranges, string comments = "LAN", bool bChecked = true, int index = -1)
+        {
+            bool bRet = false;
+            if (ip_ranges.Count > 0)
+            {
+                string ipkey = comments + ": " + ip_ranges_key(ip_ranges);
+
+                if (!this.m_IPRangeDict.ContainsKey(ipkey))
+                {
+                    this.m_IPRangeDict.Add(ipkey, ip_ranges);
+                    if (index >= 0)
+                    {
+                        // The check state must be set on the same index the key was placed at, so
+                        // inserts and appends use different indexes.
+                        this.checkedListBox_IPRange.Items.Insert(index, ipkey);
+                        this.checkedListBox_IPRange.SetItemChecked(index, bChecked);
+                    }
+                    else
+                    {
+                        this.checkedListBox_IPRange.Items.Add(ipkey);
+                        this.checkedListBox_IPRange.SetItemChecked(this.checkedListBox_IPRange.Items.Count - 1, bChecked);
+                    }
+                    bRet = true;
+                }
+                else
+                {
+                    if (CurLanguage.Equals(Language.m_astrSupportLanguage[0]))
+                    {
+                        string msg = "IP address range already exists(" + ipkey + ")";
+                        MessageBoxEX.ShowOBDERENTool(this, msg, "IP address range check", MessageBoxButtons.OK, MessageBoxIcon.Asterisk, new string[] { "OK" });
+                    }
+                    else
+                    {
+                        string msg = "IP地址范围已存在！(" + ipkey + ")";
+                        MessageBoxEX.ShowOBDERENTool(this, msg, "IP地址范围检查", MessageBoxButtons.OK, MessageBoxIcon.Asterisk, new string[] { "OK" });
+                    }
+                }
+            }
+
+            return bRet;
+        }
+
+
+        private void button_IPAdd_Click(object sender, EventArgs e)
+        {
+            // The dialog returns its result through m_IPTempRange and m_str_comments, not through
+            // its return value.
+            IPRanges ipRanges = new IPRanges("192.168.0.0", "192.168.0.255", "LAN");
+            if (ipRanges.ShowDialog(this) == DialogResult.OK)
+            {
+                if (this.m_IPTempRange.Count > 0)
+                {
+                    // Copy the ranges, because the temporary list is reused by the next dialog
+                    // while the dictionary keeps this copy.
+                    List<ip_range> ip_ranges = new List<ip_range>(this.m_IPTempRange);
+                    ip_group_add(ip_ranges, this.m_str_comments);
+                }
+            }
+        }
+
+        private void button_IPDelete_Click(object sender, EventArgs e)
+        {
+            if (this.checkedListBox_IPRange.SelectedIndex >= 0)
+            {
+                string ipkey = this.checkedListBox_IPRange.SelectedItem.ToString();
+                // The selected item text is the dictionary key, so removing by that text keeps the
+                // list and the dictionary in step.
+                this.m_IPRangeDict.Remove(ipkey);
+                this.checkedListBox_IPRange.Items.RemoveAt(this.checkedListBox_IPRange.SelectedIndex);
+                if (this.m_IPRangeDict.Count == 0)
+                {
+                    this.checkBox_IPAll.Checked = false;
+                }
+            }
+        }
+
+        private void button_IPAutoImport_Click(object sender, EventArgs e)
+        {
+            List<ip_range> ip_ranges = new List<ip_range>();
+
+            // Adds one /24 range for each IPv4 address on each active, non-loopback adapter,
+            // always 0..255 in the last octet whatever the adapter's real mask. If no adapter
+            // qualifies, the list is empty and ip_group_add adds nothing.
+            foreach (var networkInterface in NetworkInterface.GetAllNetworkInterfaces())
+            {
+                if (networkInterface.OperationalStatus == OperationalStatus.Up)
+                {
+                    if (networkInterface.NetworkInterfaceType != NetworkInterfaceType.Loopback)
+                    {
+                        foreach (var addrInfo in networkInterface.GetIPProperties().UnicastAddresses)
+                        {
+                            if (addrInfo.Address.AddressFamily == System.Net.Sockets.AddressFamily.InterNetwork)
+                            {
+                                if (!IPAddress.IsLoopback(addrInfo.Address))
+                                {
+                                    ip_address ip = new ip_address(addrInfo.Address.ToString());
+                                    ip_address ip_start = new ip_address(ip.s1, ip.s2, ip.s3, 0);
+                                    ip_address ip_end = new ip_address(ip.s1, ip.s2, ip.s3, 255);
+                                    ip_ranges.Add(new ip_range(ip_start.ToString(), ip_end.ToString(), true));
+                                }
+                            }
+                        }
+                    }
+                }
+            }
+
+            ip_group_add(ip_ranges);
+        }
+
+        private void checkBox_IPAll_CheckedChanged(object sender, EventArgs e)
+        {
+            if (this.checkBox_IPAll.Checked)
+            {
+                for (int i = 0; i < this.checkedListBox_IPRange.Items.Count; i++)
+                {
+                    this.checkedListBox_IPRange.SetItemChecked(i, true);
+                }
+            }
+            else
+            {
+                for (int i = 0; i < this.checkedListBox_IPRange.Items.Count; i++)
+                {
+                    this.checkedListBox_IPRange.SetItemChecked(i, false);
+                }
+            }
+        }
+
+        /// <summary>
+        /// Runs on the UI thread through Invoke from asyncConfig, once per configured address. The
+        /// summary is shown only when success plus failure equals m_totalConfig, so every address
+        /// must report exactly once.
+        /// </summary>
+        public void updateConfigureProgressHandler(string ip, bool success)
+        {
+            if (success)
+            {
+                this.m_successConfig++;
+            }
+            else
+            {
+                this.m_failConfig++;
+            }
+
+            MinerStateEnum state = success ? MinerStateEnum.ConfigSucess : MinerStateEnum.ConfigFailed;
+            updateMinerStatus(ip, state);
+            updateGoodMinerStatus(ip, state);
+
+            if (m_totalConfig == m_successConfig + m_failConfig)
+            {
+                if (CurLanguage.Equals(Language.m_astrSupportLanguage[0]))
+                {
+                    string strMsg = string.Format("Configure pool,user,pass,NTP or work mode done，total:{0},success:{1},fail:{2}.", this.m_totalConfig, this.m_successConfig,this.m_failConfig);
+                    MessageBoxEX.ShowOBDERENTool(this, strMsg, "Configure done", MessageBoxButtons.OK, MessageBoxIcon.Asterisk, new string[] { "OK" });
+                }
+                else
+                {
+                    string strMsg = string.Format("配置矿机矿池、矿机名、密码、NTP或工作模式完成，共{0}台，成功{1}台，失败{2}台，", this.m_totalConfig, this.m_successConfig, this.m_failConfig);
+                    MessageBoxEX.ShowOBDERENTool(this, strMsg, "完成", MessageBoxButtons.OK, MessageBoxIcon.Asterisk, new string[] { "OK" });
+                }
+                this.textBoxConfigSuccess.Text = this.m_successConfig.ToString();
+                this.textBoxConfigFail.Text = this.m_failConfig.ToString();
+                showSuccessOnlyMiners(false);
+            }
+        }
+
+        /// <summary>
+        /// Posts to webif.cgi with action "add" and m_strNTPServer in the body, or with action
+        /// "get" when add is false. The result is true only when the reply parses and its code is
+        /// 0; no reply returns false.
+        /// </summary>
+        private async Task<bool> asyncNTP(string ip, bool add)
+        {
+            bool bRet = false;
+            string ntpURL = "http://" + ip + "/cgi-bin/webif.cgi";
+
+            //不管是添加还是获取都需要的数据
+            string ntpData = "{\"server\": \"ntp\"," +
+                              "\"key\": \"server\"," +
+                              "\"action\": \"add\"," +
+                             "\"body\":{\"server\":\"" + m_strNTPServer + "\"}" +
+                            "}";
+            //如果是获取NTP服务器情况，需要重新赋值JSON数据
+            if (!add)
+            {
+                ntpData = "{\"server\": \"ntp\"," +
+                         "\"key\": \"server\"," +
+                         "\"action\": \"get\"}";
+            }
+
+            logAndOutput("asyncNTP:" + ntpURL);
+            string result = await httpPostAsync(ip, ntpURL, ntpData, m_configTimeout);
+
+            if (result != null)
+            {
+                try
+                {
+                    ntpResult ntpResultObject = JsonConvert.DeserializeObject<ntpResult>(result);
+                    if (ntpResultObject.code == 0)
+                    {
+                        bRet = true;
+                        logAndOutput("asyncConfig ntp: success");
+                    }
+                    else
+                    {
+                        bRet = false;
+                        logAndOutput("asyncConfig ntp: fail " + ntpResultObject.error);
+                    }
+                }
+                catch (Exception e)
+                 {
+                    bRet = false;
+                    logAndOutput("asyncConfig ntp exception" + e.ToString());
+                }
+
+            }
+
+            return bRet;
+        }
+
+        /// <summary>
+        /// Copies the three pool entries into the miner state. The reply must hold at least three
+        /// pools, or the index throws and the catch only logs it.
+        /// </summary>
+        private async void updateMinerPools(string ip, minerState miner)
+        {
+            // 获取池子信息
+            string poolsURL = "http://" + miner.IP + "/cgi-bin/luci/get_miner_conf.cgi";
+            logAndOutput("ipSyncMonitor get pools:" + poolsURL);
+            
+            string resultPools = await asyncCheckAndGet(ip, poolsURL, m_scanTimeout, m_scanAutoRetryTimes);
+            if (null != resultPools)
+            {
+                try
+                {
+                    minerConfRootobject minerConf = JsonConvert.DeserializeObject<minerConfRootobject>(resultPools);
+                    if (null != minerConf)
+                    {
+                        miner.Pool_url1 = minerConf.pools[0].url;
+                        miner.Pool_user1 = minerConf.pools[0].user;
+                        miner.pool_pass1 = minerConf.pools[0].pass;
+                        miner.Pool_url2 = minerConf.pools[1].url;
+                        miner.Pool_user2 = minerConf.pools[1].user;
+                        miner.pool_pass2 = minerConf.pools[1].pass;
+                        miner.Pool_url3 = minerConf.pools[2].url;
+                        miner.Pool_user3 = minerConf.pools[2].user;
+                        miner.pool_pass3 = minerConf.pools[2].pass;
+                        // This fallback assigns the same value that was just assigned.
+                        if (string.IsNullOrEmpty(miner.Pool_user1))
+                        {
+                            miner.Pool_user1 = minerConf.pools[0].user;
+                        }
+                    }
+                }
+                catch (Exception e)
+                {
+                    logAndOutput("updateMinerPools: JSON解析出错！" + e.ToString());
+                }
+            }
+        }
+
+        /// <summary>
+        /// Merges the shared template into the per-miner copy. For a pool left unchecked, the
+        /// miner's current url, user and pass are kept (null becomes ""). For a checked pool, the
+        /// template url is kept and a non-empty template user is rebuilt per address by
+        /// generateMinerUserV2. Returns false when the address has no row in m_minerStateList,
+        /// leaving the template values unchanged.
+        /// </summary>
+        private bool updateminerConfRootobject(string ip, minerConfRootobject TmpMinerConfRootobject)
+        {
+            foreach (minerState miner in this.m_minerStateList)
+            {
+                if (miner.IP == ip)
+                {
+                    //矿池1
+                    if (m_bPool1Checked == false)
+                    {
+                        if (string.IsNullOrEmpty(miner.Pool_url1))
+                        {
+                            TmpMinerConfRootobject.pools[0].url = "";
+                        }
+                        else
+                        {
+                            TmpMinerConfRootobject.pools[0].url = miner.Pool_url1;
+                        }
+
+                        if (string.IsNullOrEmpty(miner.Pool_user1))
+                        {
+                            TmpMinerConfRootobject.pools[0].user = "";
+                        }
+                        else
+                        {
+                            TmpMinerConfRootobject.pools[0].user = miner.Pool_user1;
+                        }
+
+                        if (string.IsNullOrEmpty(miner.pool_pass1))
+                        {
+                            TmpMinerConfRootobject.pools[0].pass = "";
+                        }
+                        else
+                        {
+                            TmpMinerConfRootobject.pools[0].pass = miner.pool_pass1;
+                        }
+                    }
+                    else
+                    {
+                        string ipUserName = TmpMinerConfRootobject.pools[0].user;
+                        string ipUrl = TmpMinerConfRootobject.pools[0].url;
+                        if (!ipUserName.Equals(""))
+                        {
+                            TmpMinerConfRootobject.pools[0].user = generateMinerUserV2(ip, m_strMinerSuffix1, ipUserName, miner.Pool_user1, m_customSuffix1);
+                        }
+                    }
+
+                    //矿池2
+                    if (m_bPool2Checked == false)
+                    {
+                        if (string.IsNullOrEmpty(miner.Pool_url2))
+                        {
+                            TmpMinerConfRootobject.pools[1].url = "";
+                        }
+                        else
+                        {
+                            TmpMinerConfRootobject.pools[1].url = miner.Pool_url2;
+                        }
+
+                        if (string.IsNullOrEmpty(miner.Pool_user2))
+                        {
+                            TmpMinerConfRootobject.pools[1].user = "";
+                        }
+                        else
+                        {
+                            TmpMinerConfRootobject.pools[1].user = miner.Pool_user2;
+                        }
+
+                        if (string.IsNullOrEmpty(miner.pool_pass2))
+                        {
+                            TmpMinerConfRootobject.pools[1].pass = "";
+                        }
+                        else
+                        {
+                            TmpMinerConfRootobject.pools[1].pass = miner.pool_pass2;
+                        }
+                    }
+                    else
+                    {
+                        string ipUserName = TmpMinerConfRootobject.pools[1].user;
+                        string ipUrl = TmpMinerConfRootobject.pools[1].url;
+                        if (!ipUserName.Equals(""))
+                        {
+                            TmpMinerConfRootobject.pools[1].user = generateMinerUserV2(ip, m_strMinerSuffix2, ipUserName, miner.Pool_user2, m_customSuffix2);
+                        }
+                    }
+
+                    //矿池3
+                    if (m_bPool3Checked == false)
+                    {
+                        if (string.IsNullOrEmpty(miner.Pool_url3))
+                        {
+                            TmpMinerConfRootobject.pools[2].url = "";
+                        }
+                        else
+                        {
+                            TmpMinerConfRootobject.pools[2].url = miner.Pool_url3;
+                        }
+
+                        if (string.IsNullOrEmpty(miner.Pool_user3))
+                        {
+                            TmpMinerConfRootobject.pools[2].user = "";
+                        }
+                        else
+                        {
+                            TmpMinerConfRootobject.pools[2].user = miner.Pool_user3;
+                        }
+
+                        if (string.IsNullOrEmpty(miner.pool_pass3))
+                        {
+                            TmpMinerConfRootobject.pools[2].pass = "";
+                        }
+                        else
+                        {
+                            TmpMinerConfRootobject.pools[2].pass = miner.pool_pass3;
+                        }
+                    }
+                    else
+                    {
+                        string ipUserName = TmpMinerConfRootobject.pools[2].user;
+                        string ipUrl = TmpMinerConfRootobject.pools[2].url;
+                        if (!ipUserName.Equals(""))
+                        {
+                            TmpMinerConfRootobject.pools[2].user = generateMinerUserV2(ip, m_strMinerSuffix3, ipUserName, miner.Pool_user3, m_customSuffix3);
+                        }
+                    }
+
+                    return true;
+                }
+            }
+
+            return false;
+        }
+
+        /// <summary>
+        /// One call per address on a pool thread. NTP, working mode and pools are applied in that
+        /// order, and any failure counts against the address. The outcome is reported to the UI
+        /// thread exactly once on every path, so the totals in updateConfigureProgressHandler add
+        /// up.
+        /// </summary>
+        private async void asyncConfig(object obj)
+        {
+            int iFailCount = 0;
+            string ip = (string)obj;
+
+            minerConfRootobject TmpMinerConfRootobject;
+
+            string configURL = "http://" + ip + "/cgi-bin/luci/set_miner_conf2.cgi";
+
+            string workModeURL = "http://" + ip + "/cgi-bin/luci/setworkmode.cgi";
+
+            bool bIsSuccess = false;
+
+            if (m_bNTP)
+            {
+                bIsSuccess = await asyncNTP(ip, true);
+                if (!bIsSuccess)
+                {
+                    iFailCount++;
+                }
+            }
+
+            if (m_bWorkingMode)
+            {
+                string workModeData = "{\"workmode\": \"" + m_iWorkingMode.ToString() + "\"}";
+
+                logAndOutput("asyncConfig working mode:" + workModeURL);
+                // The working-mode post uses a fixed timeout of 32, not m_configTimeout. A null
+                // reply here is not counted as a failure.
+                string result = await httpPostAsync(ip, workModeURL, workModeData, 32);
+
+                if (result != null)
+                {
+                    try
+                    {
+                        minerStatus minerStatusObject = JsonConvert.DeserializeObject<minerStatus>(result);
+                        if (minerStatusObject.stats.Equals("success"))
+                        {
+                            bIsSuccess = true;
+                            logAndOutput("asyncConfig working mode: success");
+                        }
+                        else
+                        {
+                            bIsSuccess = false;
+                            iFailCount++;
+                            logAndOutput("asyncConfig working mode: fail");
+                        }
+                    }
+                    catch (Exception e)
+                    {
+                        bIsSuccess = false;
+                        iFailCount++;
+                        logAndOutput("asyncConfig working mode exception" + e.ToString());
+                    }
+
+                }
+            }
+
+
+            if (m_bMiner)
+            {
+				// Copy the shared template into a fresh object, so per-address user names do not
+				// leak into the template or into other threads. The template must hold three
+				// pools.
+				TmpMinerConfRootobject = new minerConfRootobject();
+				TmpMinerConfRootobject.pools = new Pool[3];
+				for (int i = 0; i < 3; i++)
+				{
+					TmpMinerConfRootobject.pools[i] = new Pool();
+					TmpMinerConfRootobject.pools[i].url = m_minerConfRootobject.pools[i].url;
+					TmpMinerConfRootobject.pools[i].user = m_minerConfRootobject.pools[i].user;
+					TmpMinerConfRootobject.pools[i].pass = m_minerConfRootobject.pools[i].pass;
+				}
+
+				updateminerConfRootobject(ip, TmpMinerConfRootobject);
+
+                logAndOutput("asyncConfig:" + configURL);
+                //JSON格式的数据需要序列化
+                string configData = JsonConvert.SerializeObject(TmpMinerConfRootobject);
+
+                logAndOutput("asyncConfig configData: " + configData);
+
+                string result = await httpPostAsync(ip, configURL, configData, m_configTimeout);
+
+                if (result == null)
+                {
+                    updateConfigureProgress updateConfigureProgressDelegate = new updateConfigureProgress(this.updateConfigureProgressHandler);
+                    this.Invoke(updateConfigureProgressDelegate, new object[] { ip, false });
+                    logAndOutput("asyncConfig: result null.");
+                    return;
+                }
+
+                try
+                {
+                    minerStatus minerStatusObject = JsonConvert.DeserializeObject<minerStatus>(result);
+                    if (minerStatusObject.stats.Equals("success"))
+                    {
+                        bIsSuccess = true;
+                    }
+                    else
+                    {
+                        iFailCount++;
+                        bIsSuccess = false;
+                    }
+
+                    // The overall result also counts the NTP and working-mode steps: any earlier
+                    // failure makes the whole address fail even when the pool post succeeded.
+                    if(iFailCount > 0)
+                    {
+                        bIsSuccess = false;
+                    }
+                    else
+                    {
+                        bIsSuccess = true;
+                    }
+
+                    string sRet = bIsSuccess ? "配置成功" : "配置失败";
+                    logAndOutput("asyncConfig: " + sRet);
+                    updateConfigureProgress updateConfigureProgressDelegate = new updateConfigureProgress(this.updateConfigureProgressHandler);
+                    this.Invoke(updateConfigureProgressDelegate, new object[] { ip, bIsSuccess });
+                }
+                catch (Exception e)
+                {
+                    logAndOutput("asyncConfig: JSON解析出错！" + e.ToString());
+                    updateConfigureProgress updateConfigureProgressDelegate = new updateConfigureProgress(this.updateConfigureProgressHandler);
+                    this.Invoke(updateConfigureProgressDelegate, new object[] { ip, false });
+                }
+            }
+            else
+            {
+                if (iFailCount > 0)
+                {
+                    bIsSuccess = false;
+                }
+                else
+                {
+                    bIsSuccess = true;
+                }
+
+                updateConfigureProgress updateConfigureProgressDelegate = new updateConfigureProgress(this.updateConfigureProgressHandler);
+                this.Invoke(updateConfigureProgressDelegate, new object[] { ip, bIsSuccess });
+            }
+
+        }
+
+        /// <summary>
+        /// Caps the whole process thread pool at m_configThreadNum worker and I/O threads, which
+        /// limits how many miners are configured at once. This also affects any other pool work in
+        /// the process.
+        /// </summary>
+        private void doAsyncConfig()
+        {
+            ThreadPool.SetMinThreads(1,1);
+            ThreadPool.SetMaxThreads((int)m_configThreadNum, (int)m_configThreadNum);
+
+            // Counters are reset before queuing, since items can finish and report while the loop
+            // is still running.
+            this.m_totalConfig = this.m_IPToBeChanged.Count;
+            this.m_successConfig = 0;
+            this.m_failConfig = 0;
+
+            foreach (string ip in this.m_IPToBeChanged)
+            {
+                ThreadPool.QueueUserWorkItem(asyncConfig, ip);
+            }
+        }
+
+        // 设置矿机的IP为自动获取
+        private async Task<string> asyncEnableDHCP(string ip)
+        {
+            //读取网络的基本信息
+            string getNetworkInfoURL = "http://" + ip + "/cgi-bin/luci/get_network_info.cgi";
+
+            string resultGetSystemInfo = await asyncCheckAndGet(ip, getNetworkInfoURL, m_scanTimeout, m_scanAutoRetryTimes);
+            if (resultGetSystemInfo == null)
+            {
+                logAndOutput("asyncEnableDHCP get 被拒:" + ip);
+                return null;
+            }
+
+            NetworkConfig networkConfig = JsonConvert.DeserializeObject<NetworkConfig>(resultGetSystemInfo);
+            if (networkConfig == null)
+            {
+                logAndOutput("asyncEnableDHCP: networkConfig 返回空！");
+                return null;
+            }
+
+            string enableDHCPURL = "http://" + ip + "/cgi-bin/luci/set_network_conf.cgi";
+
+            // The JSON is built by concatenation and sends back the miner's current address, DNS,
+            // gateway, host and mask with ipPro set to 1. Field values are not escaped.
+            string enableDHCPData = "{\"ipAddress\": \"" + networkConfig.ipaddress + "\", \"ipDns\": \"" + networkConfig.conf_dnsservers + "\", \"ipGateway\": \"" + networkConfig.conf_gateway +
+                "\", \"ipHost\": \"" + networkConfig.conf_hostname + "\", \"ipPro\": " + 1 + ", \"ipSub\": \"" + networkConfig.netmask + "\"}";
+
+            // The post's reply is ignored; "success" is returned whenever a network config was
+            // read.
+            await httpPostAsync(ip, enableDHCPURL, enableDHCPData, 30); 
+
+            string result = "success";
+            logAndOutput("asyncEnableDHCP set 成功:" + ip);
+            return result;
+        }
+
+        //disable API 
+        private async void asyncDisableApiCtrl(string ip)
+        {
+            string setEnableApiUri = "http://" + ip + "/cgi-bin/luci/setEnableApi.cgi";
+            string postData = "{ \"enableApi\": false }";
+            // Fire-and-forget post with a 5-unit timeout; nothing is awaited or checked.
+            httpPostAsyncVoid(ip, setEnableApiUri, postData, 5);
+        }
+    }
+}
