@@ -728,7 +728,7 @@ namespace OBDERENTool
             }
             try
             {
-                ConfigNetworkInfo configNetworkInfo = JsonConvert.DeserializeObject<ConfigNetworkInfo>(resMsgStr);
+                NetworkConfig configNetworkInfo = JsonConvert.DeserializeObject<NetworkConfig>(resMsgStr);
                 if (configNetworkInfo != null)
                 {
                     bRet = true;

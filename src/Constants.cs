@@ -79,7 +79,10 @@ namespace OBDERENTool
         Low = 2,
         Sleep = 3,
         OverClock = 4,
-        HighPerf = 5
+        HighPerf = 5,
+        // Device codes of the two low-power modes; the tool posts Low1 for "low".
+        Low1 = Low,
+        Low2 = 6
     }
 
     public enum MinerFanRPM

@@ -194,7 +194,7 @@ namespace OBDERENTool
         /// <param name="url">GET请求URL.</param>
         /// <param name="timeout">The number of seconds before timeout.</param>
         /// <returns>服务器GET请求返回的信息.</returns>
-        static async Task<string> httpGetAsync(string ip, string url, uint timeout = 5)
+        public static async Task<string> httpGetAsync(string ip, string url, uint timeout = 5)
         {
             // Null is returned for a non-200 status, a timeout or any other exception, and callers
             // test only for null.
@@ -223,6 +223,47 @@ namespace OBDERENTool
                 httpClient.Dispose();
             }
             return resMsgStr;
+        }
+
+        /// <summary>
+        /// Blocks until httpGetAsync is done; for the monitor's timer thread.
+        /// </summary>
+        public static string httpGetSync(string ip, string url, uint timeout = 5)
+        {
+            return Task.Run(() => httpGetAsync(ip, url, timeout)).Result;
+        }
+
+        /// <summary>
+        /// 异步http POST 请求接口，JSON数据
+        /// </summary>
+        /// <returns>服务器返回的信息，非200、超时或异常时为null.</returns>
+        public static async Task<string> httpPostAsync(string ip, string url, string data, uint timeout)
+        {
+            string resMsgStr = null;
+            using (HttpClient httpClient = new HttpClient())
+            {
+                httpClient.Timeout = TimeSpan.FromSeconds(timeout);
+                try
+                {
+                    HttpContent httpContent = new StringContent(data, System.Text.Encoding.UTF8, "application/json");
+                    HttpResponseMessage responseMessage = await httpClient.PostAsync(url, httpContent);
+                    if (responseMessage.StatusCode == System.Net.HttpStatusCode.OK)
+                    {
+                        resMsgStr = await responseMessage.Content.ReadAsStringAsync();
+                    }
+                    logAndOutput("InterfaceComm httpPostAsync:" + url + " " + data + " " + responseMessage.StatusCode.ToString() + " " + resMsgStr);
+                }
+                catch (Exception ex)
+                {
+                    logAndOutput("InterfaceComm httpPostAsync:" + ip + url + "超时：" + ex.Message);
+                }
+            }
+            return resMsgStr;
+        }
+
+        public static async void httpPostAsyncVoid(string ip, string url, string data, uint timeout)
+        {
+            await httpPostAsync(ip, url, data, timeout);
         }
 
         // 请求无返回时的重试次数，以及设备登录密码列表
@@ -275,6 +316,16 @@ namespace OBDERENTool
                 logAndOutput("InterfaceComm getMinerStats get stats 被拒:" + miner.IP);
                 return bRet;
             }
+
+            return updateMinerStats(strStats, miner);
+        }
+
+        /// <summary>
+        /// Parses the reply into the miner; false when it does not parse.
+        /// </summary>
+        public static bool updateMinerStats(string strStats, minerState miner)
+        {
+            bool bRet = false;
 
             // Any exception below, including a missing chain or fan entry or a non-numeric
             // temperature, makes the call return false. Fields already assigned before the
@@ -404,6 +455,16 @@ namespace OBDERENTool
                 return bRet;
             }
 
+            return updateMinerSystemInfo(strSystemInfo, miner);
+        }
+
+        /// <summary>
+        /// Parses the reply into the miner; false when it does not parse.
+        /// </summary>
+        public static bool updateMinerSystemInfo(string strSystemInfo, minerState miner)
+        {
+            bool bRet = false;
+
             try
             {
                 SystemInfoRootobject systemInfo = JsonConvert.DeserializeObject<SystemInfoRootobject>(strSystemInfo);
@@ -439,6 +500,16 @@ namespace OBDERENTool
                 logAndOutput("InterfaceComm getMinerPools get pools info 被拒:" + miner.IP);
                 return false;
             }
+
+            return updateMinerPools(strPool, miner);
+        }
+
+        /// <summary>
+        /// Parses the reply into the miner; false when it does not parse.
+        /// </summary>
+        public static bool updateMinerPools(string strPool, minerState miner)
+        {
+            bool bRet = false;
 
             try
             {
@@ -483,6 +554,16 @@ namespace OBDERENTool
                 logAndOutput("InterfaceComm getMinerPools get power 被拒:" + miner.IP);
                 return bRet;
             }
+
+            return updateMinerPower(strpower, miner);
+        }
+
+        /// <summary>
+        /// Parses the reply into the miner; false when it does not parse.
+        /// </summary>
+        public static bool updateMinerPower(string strpower, minerState miner)
+        {
+            bool bRet = false;
 
             try
             {
@@ -552,8 +633,6 @@ namespace OBDERENTool
             bool bRet = false;
 
             string url_worktingMode = "http://" + miner.IP + @"/cgi-bin/luci/getworkmode.cgi";
-            MinerWorkModeEnum eWorkMode = MinerWorkModeEnum.Unknown;
-            int iWorkingMode = -1;
 
             // miner workmode 参数
             string strworkMode = await asyncCheckAndGet(miner.IP, url_worktingMode, timeout, m_iRetryNum);
@@ -562,6 +641,18 @@ namespace OBDERENTool
                 logAndOutput("InterfaceComm getMinerWorkingMode  get working mode 被拒:" + miner.IP);
                 return bRet;
             }
+
+            return updateMinerWorkingMode(strworkMode, miner);
+        }
+
+        /// <summary>
+        /// Parses the reply into the miner; false when it does not parse.
+        /// </summary>
+        public static bool updateMinerWorkingMode(string strworkMode, minerState miner)
+        {
+            bool bRet = false;
+            MinerWorkModeEnum eWorkMode = MinerWorkModeEnum.Unknown;
+            int iWorkingMode = -1;
 
             try
             {

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
 using System.Net.NetworkInformation;
@@ -30,6 +31,287 @@ namespace OBDERENTool
 
 
         #region 窗体初始化
+        public List<string> m_IPGoodMiners = new List<string>();
+        public List<string> m_IPToBeScanned = new List<string>();
+        public List<string> m_IPToBeChanged = new List<string>();
+        public Dictionary<string, List<ip_range>> m_IPRangeDict = new Dictionary<string, List<ip_range>>();
+        /// <summary>
+        /// Filled by the IPRanges dialog on OK, with m_str_comments.
+        /// </summary>
+        public List<ip_range> m_IPTempRange = new List<ip_range>();
+        public string m_str_comments = "";
+        public SortableBindingList<minerState> m_minerStateList = new SortableBindingList<minerState>();
+        /// <summary>
+        /// The pool template of the three pool rows; asyncConfig copies it for each miner.
+        /// </summary>
+        public minerConfRootobject m_minerConfRootobject = new minerConfRootobject
+        {
+            pools = new Pool[] { new Pool { url = "", user = "", pass = "" }, new Pool { url = "", user = "", pass = "" }, new Pool { url = "", user = "", pass = "" } }
+        };
+
+        public uint m_totalScan;
+        public int m_alive;
+        public int m_normal;
+        public int m_statusexp;
+        public bool m_bCancelScan;
+        public bool m_bMonitoring;
+        public int m_totalConfig;
+        public int m_successConfig;
+        public int m_failConfig;
+
+        public bool m_bNTP;
+        public string m_strNTPServer = "";
+        public bool m_bWorkingMode;
+        public int m_iWorkingMode;
+        public bool m_bMiner;
+        public bool m_bPool1Checked, m_bPool2Checked, m_bPool3Checked;
+        public string m_strMinerSuffix1 = "", m_strMinerSuffix2 = "", m_strMinerSuffix3 = "";
+        public string m_customSuffix1 = "", m_customSuffix2 = "", m_customSuffix3 = "";
+
+        // Settings, read from and saved to QualaVia.ini, changed in OBDERENSettings.
+        public uint m_monitorInterval;
+        public uint m_scanTimeout;
+        public uint m_scanThreadNum;
+        public uint m_configTimeout;
+        public uint m_configThreadNum;
+        public uint m_upgradeTimeout;
+        public uint m_upgradeThreadNum;
+        public uint m_ipPostfix;
+        public uint m_tempHigh;
+        public uint m_tempLow;
+        public uint m_scanAutoRetryTimes;
+        public bool m_bMinerPowerRed;
+        public bool m_bMinerTempRed;
+        public BindingList<minerConfigSetting> m_minerConfigList;
+        public BindingList<minerPowerSetting> m_minerPowerList;
+        /// <summary>
+        /// Nonzero shows the hash boards' fail rates and skips the work-mode probe.
+        /// </summary>
+        public static int m_showHBFailrate = 0;
+
+        private readonly string m_strConfigFile = Application.StartupPath + @"\" + "QualaVia.ini";
+        private const string INI_SECTION = "Settings";
+
+        public OBDERENTool()
+        {
+            InitializeComponent();
+            loadSettings();
+
+            dataGridView_minerStates.RowHeadersVisible = false;
+            dataGridView_minerStates.EditMode = DataGridViewEditMode.EditProgrammatically;
+            dataGridView_minerStates.DataSource = m_minerStateList;
+            dataGridView_minerStates.DataBindingComplete += dataGridView_minerStates_DataBindingComplete;
+
+            LanguageInit(CurLanguage);
+            updatePoolRows();
+            WorkMode_checkChange(this, EventArgs.Empty);
+            checkBox_NTP_checkChange(this, EventArgs.Empty);
+        }
+
+        public void setDefaultValues()
+        {
+            m_monitorInterval = 30;
+            m_scanTimeout = 5;
+            m_scanThreadNum = 50;
+            m_configTimeout = 10;
+            m_configThreadNum = 20;
+            m_upgradeTimeout = Constants.UPGRADE_TIME_OUT;
+            m_upgradeThreadNum = Constants.MAX_CONNECTIONS;
+            m_ipPostfix = 2;
+            m_tempHigh = 90;
+            m_tempLow = 10;
+            m_scanAutoRetryTimes = 3;
+            m_bMinerPowerRed = true;
+            m_bMinerTempRed = true;
+            m_minerConfigList = new BindingList<minerConfigSetting>();
+            m_minerPowerList = new BindingList<minerPowerSetting>();
+            foreach (string model in new string[] { "DG-Home1", "DG1-Home", "DG-Hydro1" })
+            {
+                m_minerConfigList.Add(new minerConfigSetting { Model = model, User = "root", Password = "" });
+                m_minerPowerList.Add(new minerPowerSetting { Model = model, Hashrate = 1000 });
+            }
+        }
+
+        /// <summary>
+        /// Reads QualaVia.ini beside the program, or takes the defaults when there is none.
+        /// Passwords are never stored.
+        /// </summary>
+        private void loadSettings()
+        {
+            setDefaultValues();
+            IniFile ini = new IniFile(m_strConfigFile);
+            if (!ini.ExistINIFile())
+            {
+                return;
+            }
+            m_monitorInterval = (uint)ini.IniReadInt(INI_SECTION, "MonitorInterval", (int)m_monitorInterval);
+            m_scanTimeout = (uint)ini.IniReadInt(INI_SECTION, "ScanTimeout", (int)m_scanTimeout);
+            m_scanThreadNum = (uint)ini.IniReadInt(INI_SECTION, "ScanNum", (int)m_scanThreadNum);
+            m_configTimeout = (uint)ini.IniReadInt(INI_SECTION, "ConfigTimeout", (int)m_configTimeout);
+            m_configThreadNum = (uint)ini.IniReadInt(INI_SECTION, "ConfigNum", (int)m_configThreadNum);
+            m_upgradeTimeout = (uint)ini.IniReadInt(INI_SECTION, "UpgradeTimeout", (int)m_upgradeTimeout);
+            m_upgradeThreadNum = (uint)ini.IniReadInt(INI_SECTION, "UpgradeNum", (int)m_upgradeThreadNum);
+            m_ipPostfix = (uint)ini.IniReadInt(INI_SECTION, "IPPostfix", (int)m_ipPostfix);
+            m_tempHigh = (uint)ini.IniReadInt(INI_SECTION, "TempHigh", (int)m_tempHigh);
+            m_tempLow = (uint)ini.IniReadInt(INI_SECTION, "TempLow", (int)m_tempLow);
+            m_scanAutoRetryTimes = (uint)ini.IniReadInt(INI_SECTION, "RetryNum", (int)m_scanAutoRetryTimes);
+            m_bMinerPowerRed = ini.IniReadBool(INI_SECTION, "MinerPowerRed");
+            m_bMinerTempRed = ini.IniReadBool(INI_SECTION, "MinerTempRed");
+            string language = ini.IniReadString(INI_SECTION, "Language");
+            if (Array.IndexOf(Language.m_astrSupportLanguage, language) >= 0)
+            {
+                CurLanguage = language;
+            }
+
+            int count = ini.IniReadInt("Login", "Count", -1);
+            if (count >= 0)
+            {
+                m_minerConfigList.Clear();
+                for (int i = 0; i < count; i++)
+                {
+                    m_minerConfigList.Add(new minerConfigSetting { Model = ini.IniReadString("Login", "Model" + i), User = ini.IniReadString("Login", "User" + i), Password = "" });
+                }
+            }
+            count = ini.IniReadInt("Hashrate", "Count", -1);
+            if (count >= 0)
+            {
+                m_minerPowerList.Clear();
+                for (int i = 0; i < count; i++)
+                {
+                    m_minerPowerList.Add(new minerPowerSetting { Model = ini.IniReadString("Hashrate", "Model" + i), Hashrate = (uint)ini.IniReadInt("Hashrate", "Hashrate" + i) });
+                }
+            }
+        }
+
+        private void saveSettings()
+        {
+            IniFile ini = new IniFile(m_strConfigFile);
+            ini.IniWriteString(INI_SECTION, "MonitorInterval", m_monitorInterval.ToString());
+            ini.IniWriteString(INI_SECTION, "ScanTimeout", m_scanTimeout.ToString());
+            ini.IniWriteString(INI_SECTION, "ScanNum", m_scanThreadNum.ToString());
+            ini.IniWriteString(INI_SECTION, "ConfigTimeout", m_configTimeout.ToString());
+            ini.IniWriteString(INI_SECTION, "ConfigNum", m_configThreadNum.ToString());
+            ini.IniWriteString(INI_SECTION, "UpgradeTimeout", m_upgradeTimeout.ToString());
+            ini.IniWriteString(INI_SECTION, "UpgradeNum", m_upgradeThreadNum.ToString());
+            ini.IniWriteString(INI_SECTION, "IPPostfix", m_ipPostfix.ToString());
+            ini.IniWriteString(INI_SECTION, "TempHigh", m_tempHigh.ToString());
+            ini.IniWriteString(INI_SECTION, "TempLow", m_tempLow.ToString());
+            ini.IniWriteString(INI_SECTION, "RetryNum", m_scanAutoRetryTimes.ToString());
+            ini.IniWriteString(INI_SECTION, "MinerPowerRed", m_bMinerPowerRed.ToString());
+            ini.IniWriteString(INI_SECTION, "MinerTempRed", m_bMinerTempRed.ToString());
+            ini.IniWriteString(INI_SECTION, "Language", CurLanguage);
+            ini.DeleteSection("Login");
+            ini.IniWriteString("Login", "Count", m_minerConfigList.Count.ToString());
+            for (int i = 0; i < m_minerConfigList.Count; i++)
+            {
+                ini.IniWriteString("Login", "Model" + i, m_minerConfigList[i].Model ?? "");
+                ini.IniWriteString("Login", "User" + i, m_minerConfigList[i].User ?? "");
+            }
+            ini.DeleteSection("Hashrate");
+            ini.IniWriteString("Hashrate", "Count", m_minerPowerList.Count.ToString());
+            for (int i = 0; i < m_minerPowerList.Count; i++)
+            {
+                ini.IniWriteString("Hashrate", "Model" + i, m_minerPowerList[i].Model ?? "");
+                ini.IniWriteString("Hashrate", "Hashrate" + i, m_minerPowerList[i].Hashrate.ToString());
+            }
+        }
+
+        private void button_settings_Click(object sender, EventArgs e)
+        {
+            OBDERENSettings settings = new OBDERENSettings(m_monitorInterval, m_scanTimeout, m_scanThreadNum, m_configTimeout, m_configThreadNum,
+                m_upgradeTimeout, m_upgradeThreadNum, m_scanAutoRetryTimes, m_ipPostfix, m_tempHigh, m_tempLow,
+                m_minerConfigList, m_minerPowerList, m_bMinerPowerRed, m_bMinerTempRed);
+            settings.ShowDialog(this);
+            saveSettings();
+            dataGridView_minerStates.Refresh();
+        }
+
+        /// <summary>
+        /// The grid makes its columns anew whenever it binds, so their headers are set then too.
+        /// </summary>
+        private void setMinerColumns()
+        {
+            string[] headers = CurLanguage.Equals(Language.m_astrSupportLanguage[0]) ? minerState.m_strColumnsEN : minerState.m_strColumnsZH;
+            for (int i = 0; i < dataGridView_minerStates.Columns.Count; i++)
+            {
+                dataGridView_minerStates.Columns[i].HeaderText = headers[i];
+            }
+            if (dataGridView_minerStates.Columns.Count > 0)
+            {
+                dataGridView_minerStates.Columns[0].SortMode = DataGridViewColumnSortMode.Programmatic;
+            }
+        }
+
+        private void LanguageInit(string strLanguage)
+        {
+            bool en = strLanguage.Equals(Language.m_astrSupportLanguage[0]);
+            this.Text = en ? "OBDERENTool" : "OBDERENTool 批量工具";
+            label1.Text = en ? "IP ranges:" : "IP段:";
+            checkBox_IPAll.Text = en ? "Select all" : "全选";
+            button_IPAdd.Text = en ? "Add" : "添加";
+            button_IPDelete.Text = en ? "Delete" : "删除";
+            button_IPAutoImport.Text = en ? "Auto import" : "自动导入";
+            button_Scan.Text = en ? "Scan" : "扫描";
+            button_cancelScan.Text = en ? "Cancel scan" : "取消扫描";
+            button_monitor.Text = m_bMonitoring ? (en ? "Cancel monitor" : "取消监控") : (en ? "Monitor" : "监控");
+            checkBox_successOnly.Text = en ? "Success only" : "仅显示成功";
+            button_configAll.Text = en ? "Configure all" : "配置全部";
+            button_configSelected.Text = en ? "Configure selected" : "配置选中";
+            button_rebootAll.Text = en ? "Reboot all" : "重启全部";
+            button_rebootSelected.Text = en ? "Reboot selected" : "重启选中";
+            button_FWUpgrade.Text = en ? "Firmware upgrade" : "固件升级";
+            button_export.Text = en ? "Export" : "导出";
+            button_remoteCtrl.Text = en ? "Remote control" : "远程控制";
+            button_settings.Text = en ? "Settings" : "设置";
+            button_lanugeSelect.Text = en ? "Language" : "语言";
+            ButtonBindIP.Text = en ? "Bind IP" : "绑定IP";
+            label8.Text = en ? "Pool configuration" : "矿池配置";
+            label2.Text = en ? "Pool URL" : "矿池地址";
+            label3.Text = en ? "Worker" : "矿工名";
+            label4.Text = en ? "Password" : "密码";
+            label5.Text = en ? "Suffix" : "后缀";
+            label6.Text = en ? "Custom suffix" : "自定义后缀";
+            checkBox_miner1.Text = en ? "Pool 1" : "矿池1";
+            checkBox_miner2.Text = en ? "Pool 2" : "矿池2";
+            checkBox_miner3.Text = en ? "Pool 3" : "矿池3";
+            checkBox_NTP.Text = en ? "NTP server" : "NTP服务器";
+            groupBox1.Text = en ? "Work mode" : "工作模式";
+            checkBox_workingMode.Text = en ? "Set work mode" : "设置工作模式";
+            radioButton_normal.Text = Language.LanguageGetMinerWorkMode(MinerWorkModeEnum.Normal);
+            radioButton_low.Text = Language.LanguageGetMinerWorkMode(MinerWorkModeEnum.Low);
+            radioButton_sleep.Text = Language.LanguageGetMinerWorkMode(MinerWorkModeEnum.Sleep);
+            radioButton_hight.Text = Language.LanguageGetMinerWorkMode(MinerWorkModeEnum.HighPerf);
+            label9.Text = en ? "Statistics" : "统计";
+            labelNormalCount.Text = en ? "Normal" : "正常";
+            labelAbNormalCount.Text = en ? "Abnormal" : "异常";
+            labelTempExcept.Text = en ? "Temp exception" : "温度异常";
+            labelHashExcept.Text = en ? "Hash rate exception" : "算力异常";
+            labelFanExcept.Text = en ? "Fan exception" : "风扇异常";
+            labelTotalRate.Text = en ? "Total hash rate" : "总算力";
+            labelAveRate.Text = en ? "Average hash rate" : "平均算力";
+            labelConfigSuccess.Text = en ? "Config success" : "配置成功";
+            labelConfigFail.Text = en ? "Config fail" : "配置失败";
+            labelSuccessRate.Text = en ? "Upgrade success" : "升级成功";
+            labelFailRate.Text = en ? "Upgrade fail" : "升级失败";
+            label7.Text = en ? "Scan progress:" : "扫描进度:";
+            label10.Text = en ? "Miners:" : "矿机列表:";
+
+            setMinerColumns();
+
+            // The suffix lists are refilled in the new language, keeping each row's mode.
+            ComboBox[] suffixes = { comboBox_MinerSuffix1, comboBox_MinerSuffix2, comboBox_MinerSuffix3 };
+            foreach (ComboBox suffix in suffixes)
+            {
+                MinerSuffixEnum mode = suffix.Items.Count == 0 ? MinerSuffixEnum.IPSuffix : Language.LanguageGetMinerSuffixEnum(suffix.Text);
+                suffix.DropDownStyle = ComboBoxStyle.DropDownList;
+                suffix.Items.Clear();
+                foreach (MinerSuffixEnum item in Language.m_MinerSuffixEnglish.Keys)
+                {
+                    suffix.Items.Add(Language.LanguageGetMinerSuffix(item));
+                }
+                suffix.SelectedItem = Language.LanguageGetMinerSuffix(mode);
+            }
+        }
         private void buttonLanguageSelectClick(object sender, EventArgs e)
         {
             // The local copy shadows the static field and holds the language from before the
@@ -40,6 +322,7 @@ namespace OBDERENTool
             if (language.ShowDialog(this) != DialogResult.Cancel && CurLanguage != OBDERENTool.CurLanguage)
             {
                 LanguageInit(OBDERENTool.CurLanguage);
+                saveSettings();
             }
         }
 
@@ -757,8 +1040,88 @@ namespace OBDERENTool
             this.PerformLayout();
 
         }
-        #endregion
+                #endregion
 
-
+        private System.ComponentModel.IContainer components = null;
+        private System.Windows.Forms.Button button_cancelScan;
+        private System.Windows.Forms.TextBox textBoxConfigFail;
+        private System.Windows.Forms.Label labelConfigFail;
+        private System.Windows.Forms.TextBox textBoxConfigSuccess;
+        private System.Windows.Forms.Label labelConfigSuccess;
+        private System.Windows.Forms.TextBox textBoxFanExcept;
+        private System.Windows.Forms.Label labelFanExcept;
+        private System.Windows.Forms.Label labelHashExcept;
+        private System.Windows.Forms.RadioButton radioButton_hight;
+        private System.Windows.Forms.CheckBox checkBox_workingMode;
+        private System.Windows.Forms.TextBox textBoxHashExcept;
+        private System.Windows.Forms.TextBox textBoxTempExcept;
+        private System.Windows.Forms.Label labelTempExcept;
+        private System.Windows.Forms.TextBox textBoxNormalCount;
+        private System.Windows.Forms.Label labelNormalCount;
+        private System.Windows.Forms.RadioButton radioButton_sleep;
+        private System.Windows.Forms.GroupBox groupBox1;
+        private System.Windows.Forms.RadioButton radioButton_low;
+        private System.Windows.Forms.RadioButton radioButton_normal;
+        private System.Windows.Forms.Label labelSuccessRate;
+        private System.Windows.Forms.Label labelFailRate;
+        private System.Windows.Forms.TextBox textBox_UpgradeFailed;
+        private System.Windows.Forms.TextBox textBox_UpgradeSuccess;
+        private System.Windows.Forms.TextBox textBoxAbnormalCount;
+        private System.Windows.Forms.Label labelAbNormalCount;
+        private System.Windows.Forms.Label labelAveRate;
+        private System.Windows.Forms.Label labelTotalRate;
+        private System.Windows.Forms.TextBox textBox_AverageHashRate;
+        private System.Windows.Forms.TextBox textBox_TotalHashRate;
+        private System.Windows.Forms.ComboBox comboBox_minerurl3;
+        private System.Windows.Forms.ComboBox comboBox_minerurl2;
+        private System.Windows.Forms.ComboBox comboBox_minerurl1;
+        private System.Windows.Forms.TextBox textBox_NTP;
+        private System.Windows.Forms.CheckBox checkBox_NTP;
+        private System.Windows.Forms.Button button_lanugeSelect;
+        private System.Windows.Forms.Button button_remoteCtrl;
+        private System.Windows.Forms.Label label9;
+        private System.Windows.Forms.Label label8;
+        private System.Windows.Forms.Label label7;
+        private System.Windows.Forms.Label label6;
+        private System.Windows.Forms.Label label5;
+        private System.Windows.Forms.Label label4;
+        private System.Windows.Forms.Label label3;
+        private System.Windows.Forms.Label label2;
+        private System.Windows.Forms.Label label1;
+        private System.Windows.Forms.CheckBox checkBox_successOnly;
+        private System.Windows.Forms.TextBox textBox_minerPasswd3;
+        private System.Windows.Forms.TextBox textBox_minerUser3;
+        private System.Windows.Forms.CheckBox checkBox_miner3;
+        private System.Windows.Forms.TextBox textBox_minerPasswd2;
+        private System.Windows.Forms.TextBox textBox_minerUser2;
+        private System.Windows.Forms.CheckBox checkBox_miner2;
+        private System.Windows.Forms.TextBox textBox_minerPasswd1;
+        private System.Windows.Forms.TextBox textBox_minerUser1;
+        private System.Windows.Forms.CheckBox checkBox_miner1;
+        private System.Windows.Forms.Label label_scanProgress;
+        private System.Windows.Forms.ProgressBar progressBar_scan;
+        private System.Windows.Forms.DataGridView dataGridView_minerStates;
+        private System.Windows.Forms.Button button_settings;
+        private System.Windows.Forms.Button button_export;
+        private System.Windows.Forms.Button button_FWUpgrade;
+        private System.Windows.Forms.Button button_rebootSelected;
+        private System.Windows.Forms.Button button_rebootAll;
+        private System.Windows.Forms.Button button_configSelected;
+        private System.Windows.Forms.Button button_configAll;
+        private System.Windows.Forms.Button button_monitor;
+        private System.Windows.Forms.Button button_Scan;
+        private System.Windows.Forms.Button button_IPAutoImport;
+        private System.Windows.Forms.Button button_IPDelete;
+        private System.Windows.Forms.Button button_IPAdd;
+        private System.Windows.Forms.CheckBox checkBox_IPAll;
+        private System.Windows.Forms.Button ButtonBindIP;
+        private System.Windows.Forms.ComboBox comboBox_MinerSuffix1;
+        private System.Windows.Forms.ComboBox comboBox_MinerSuffix2;
+        private System.Windows.Forms.ComboBox comboBox_MinerSuffix3;
+        private System.Windows.Forms.TextBox textBox_CustomSuffix1;
+        private System.Windows.Forms.TextBox textBox_CustomSuffix2;
+        private System.Windows.Forms.TextBox textBox_CustomSuffix3;
+        private ValleTix.BigCheckedListBox checkedListBox_IPRange;
+        private System.Windows.Forms.Label label10;
     }
 }

@@ -1,17 +1,27 @@
 using CsvHelper;
+using CsvHelper.Configuration;
 using log4net;
 using Newtonsoft.Json;
 using Renci.SshNet;
 using Renci.SshNet.Common;
 using System;
 using System.Collections.Generic;
+using System.ComponentModel;
+using System.Diagnostics;
+using System.Drawing;
+using System.Globalization;
+using System.IO;
+using System.Linq;
 using System.Net;
 using System.Net.Http.Headers;
 using System.Net.NetworkInformation;
 using System.Net.Sockets;
+using System.Text;
 using System.Threading;
 using System.Threading.Tasks;
 using System.Windows.Forms;
+using OBDERENTool.Classes;
+using static OBDERENTool.InterfaceComm;
 
 namespace OBDERENTool
 {
@@ -603,7 +613,7 @@ namespace OBDERENTool
                 this.m_failConfig++;
             }
 
-            MinerStateEnum state = success ? MinerStateEnum.ConfigSucess : MinerStateEnum.ConfigFailed;
+            MinerStateEnum state = success ? MinerStateEnum.ConfigSuccess : MinerStateEnum.ConfigFail;
             updateMinerStatus(ip, state);
             updateGoodMinerStatus(ip, state);
 
@@ -1076,6 +1086,608 @@ namespace OBDERENTool
             string postData = "{ \"enableApi\": false }";
             // Fire-and-forget post with a 5-unit timeout; nothing is awaited or checked.
             httpPostAsyncVoid(ip, setEnableApiUri, postData, 5);
+        }
+
+        private void BigCheckedListBox_MouseClick(object sender, MouseEventArgs e)
+        {
+            int index = checkedListBox_IPRange.IndexFromPoint(e.Location);
+            if (index >= 0)
+            {
+                checkedListBox_IPRange.SetItemChecked(index, !checkedListBox_IPRange.GetItemChecked(index));
+            }
+        }
+
+        /// <summary>
+        /// Edits the group in IPRanges and puts it back at the same place; a refused edit puts the
+        /// old group back.
+        /// </summary>
+        private void BigCheckedListBox_MouseDoubleClick(object sender, MouseEventArgs e)
+        {
+            int index = checkedListBox_IPRange.IndexFromPoint(e.Location);
+            if (index < 0)
+            {
+                return;
+            }
+            string ipkey = checkedListBox_IPRange.Items[index].ToString();
+            bool bChecked = checkedListBox_IPRange.GetItemChecked(index);
+            List<ip_range> old_ranges = this.m_IPRangeDict[ipkey];
+            string comments = ipkey.Substring(0, ipkey.IndexOf(": "));
+            IPRanges ipRanges = new IPRanges(old_ranges, comments);
+            if (ipRanges.ShowDialog(this) == DialogResult.OK)
+            {
+                this.m_IPRangeDict.Remove(ipkey);
+                this.checkedListBox_IPRange.Items.RemoveAt(index);
+                if (!ip_group_add(new List<ip_range>(this.m_IPTempRange), this.m_str_comments, bChecked, index))
+                {
+                    ip_group_add(old_ranges, comments, bChecked, index);
+                }
+            }
+        }
+
+        private minerState findMiner(string ip)
+        {
+            foreach (minerState miner in this.m_minerStateList)
+            {
+                if (miner.IP == ip)
+                {
+                    return miner;
+                }
+            }
+            return null;
+        }
+
+        // The replies are parsed into the miner's row by InterfaceComm.
+        private bool updateMinerStats(string ip, string result)
+        {
+            minerState miner = findMiner(ip);
+            return miner != null && InterfaceComm.updateMinerStats(result, miner);
+        }
+
+        private bool updateMinerSystemInfo(string ip, string result)
+        {
+            minerState miner = findMiner(ip);
+            return miner != null && InterfaceComm.updateMinerSystemInfo(result, miner);
+        }
+
+        private bool updateMinerPools(string ip, string result)
+        {
+            minerState miner = findMiner(ip);
+            return miner != null && InterfaceComm.updateMinerPools(result, miner);
+        }
+
+        private bool updateMinerPower(string ip, string result)
+        {
+            minerState miner = findMiner(ip);
+            return miner != null && InterfaceComm.updateMinerPower(result, miner);
+        }
+
+        private bool updateMinerWorkingMode(string ip, string result)
+        {
+            minerState miner = findMiner(ip);
+            return miner != null && InterfaceComm.updateMinerWorkingMode(result, miner);
+        }
+
+        /// <summary>
+        /// From any thread, run on the UI thread. A scan result steps the progress bar; the last
+        /// one gives the controls back and fills the counters.
+        /// </summary>
+        private void updateMinerStatus(string ip, MinerStateEnum state)
+        {
+            if (this.InvokeRequired)
+            {
+                this.BeginInvoke(new Action<string, MinerStateEnum>(updateMinerStatus), ip, state);
+                return;
+            }
+            minerState miner = findMiner(ip);
+            if (miner != null)
+            {
+                miner.eState = state;
+                miner.State = Language.LanguageGetMinerState(state);
+            }
+            if (state <= MinerStateEnum.Normal && progressBar_scan.Value < progressBar_scan.Maximum)
+            {
+                progressBar_scan.PerformStep();
+                label_scanProgress.Text = (progressBar_scan.Value * 100 / progressBar_scan.Maximum).ToString() + "%";
+                if (progressBar_scan.Value == progressBar_scan.Maximum)
+                {
+                    updateStats();
+                    enableControls();
+                    showSuccessOnlyMiners(checkBox_successOnly.Checked);
+                }
+            }
+            dataGridView_minerStates.Invalidate();
+        }
+
+        private void updateGoodMinerStatus(string ip, MinerStateEnum state)
+        {
+            if (this.m_IPGoodMiners.Contains(ip))
+            {
+                updateMinerStatus(ip, state);
+            }
+        }
+
+        private void resetStats()
+        {
+            m_alive = 0;
+            m_normal = 0;
+            m_statusexp = 0;
+            foreach (TextBox box in new TextBox[] { textBoxNormalCount, textBoxAbnormalCount, textBoxTempExcept, textBoxHashExcept,
+                textBoxFanExcept, textBox_TotalHashRate, textBox_AverageHashRate })
+            {
+                box.Text = "";
+            }
+        }
+
+        private bool isTempExcept(minerState miner)
+        {
+            int temp;
+            return int.TryParse(miner.Temp_max, out temp) && (temp > m_tempHigh || temp < m_tempLow);
+        }
+
+        /// <summary>
+        /// True when the 5 s hash rate is below the value of the miner's model in the settings.
+        /// </summary>
+        private bool isHashExcept(minerState miner)
+        {
+            float rate;
+            if (!float.TryParse(miner.Rate_5s, out rate))
+            {
+                return false;
+            }
+            foreach (minerPowerSetting setting in m_minerPowerList)
+            {
+                if (setting.Model == miner.Model)
+                {
+                    return rate < setting.Hashrate;
+                }
+            }
+            return false;
+        }
+
+        private void updateStats()
+        {
+            int tempExcept = 0, hashExcept = 0, fanExcept = 0;
+            float total = 0, rate;
+            foreach (minerState miner in this.m_minerStateList)
+            {
+                if (!this.m_IPGoodMiners.Contains(miner.IP))
+                {
+                    continue;
+                }
+                tempExcept += isTempExcept(miner) ? 1 : 0;
+                hashExcept += isHashExcept(miner) ? 1 : 0;
+                fanExcept += miner.eFanRPM != MinerFanRPM.Normal ? 1 : 0;
+                total += float.TryParse(miner.Rate_5s, out rate) ? rate : 0;
+            }
+            textBoxNormalCount.Text = m_alive.ToString();
+            textBoxAbnormalCount.Text = m_statusexp.ToString();
+            textBoxTempExcept.Text = tempExcept.ToString();
+            textBoxHashExcept.Text = hashExcept.ToString();
+            textBoxFanExcept.Text = fanExcept.ToString();
+            textBox_TotalHashRate.Text = total.ToString("F2");
+            textBox_AverageHashRate.Text = (m_alive > 0 ? total / m_alive : 0).ToString("F2");
+        }
+
+        /// <summary>
+        /// Shows only the good miners, or all rows, and keeps the check box in step; rows are red
+        /// for a temperature or hash rate exception when the settings ask for it.
+        /// </summary>
+        private void showSuccessOnlyMiners(bool bSuccessOnly)
+        {
+            if (checkBox_successOnly.Checked != bSuccessOnly)
+            {
+                checkBox_successOnly.Checked = bSuccessOnly;
+                return;
+            }
+            dataGridView_minerStates.CurrentCell = null;
+            foreach (DataGridViewRow row in dataGridView_minerStates.Rows)
+            {
+                minerState miner = (minerState)row.DataBoundItem;
+                row.Visible = !bSuccessOnly || this.m_IPGoodMiners.Contains(miner.IP);
+                bool red = (m_bMinerTempRed && isTempExcept(miner)) || (m_bMinerPowerRed && isHashExcept(miner));
+                row.DefaultCellStyle.BackColor = red ? Color.Red : Color.Empty;
+            }
+            dataGridView_minerStates.Invalidate();
+        }
+
+        private void checkBox_successOnly_CheckedChanged(object sender, EventArgs e)
+        {
+            showSuccessOnlyMiners(checkBox_successOnly.Checked);
+        }
+
+        private void dataGridView_minerStates_DataBindingComplete(object sender, DataGridViewBindingCompleteEventArgs e)
+        {
+            if (e.ListChangedType == ListChangedType.Reset)
+            {
+                setMinerColumns();
+                showSuccessOnlyMiners(checkBox_successOnly.Checked);
+            }
+        }
+
+        private List<string> checkedMiners()
+        {
+            return this.m_minerStateList.Where(miner => miner.BIsChecked).Select(miner => miner.IP).ToList();
+        }
+
+        private bool m_headerChecked;
+
+        private void dataGridView_minerStates_ColumnHeaderMouseClick(object sender, DataGridViewCellMouseEventArgs e)
+        {
+            if (e.ColumnIndex == 0)
+            {
+                m_headerChecked = !m_headerChecked;
+                foreach (minerState miner in this.m_minerStateList)
+                {
+                    miner.BIsChecked = m_headerChecked;
+                }
+                dataGridView_minerStates.Invalidate();
+            }
+        }
+
+        private void dataGridView_minerStates_CellMouseClick(object sender, DataGridViewCellMouseEventArgs e)
+        {
+            if (e.RowIndex >= 0 && e.ColumnIndex == 0)
+            {
+                minerState miner = (minerState)dataGridView_minerStates.Rows[e.RowIndex].DataBoundItem;
+                miner.BIsChecked = !miner.BIsChecked;
+                dataGridView_minerStates.InvalidateRow(e.RowIndex);
+            }
+        }
+
+        private void dataGridView_minerStates_CellMouseDoubleClick(object sender, DataGridViewCellMouseEventArgs e)
+        {
+            if (e.RowIndex >= 0)
+            {
+                openMinerPage(((minerState)dataGridView_minerStates.Rows[e.RowIndex].DataBoundItem).IP);
+            }
+        }
+
+        private void openMinerPage(string ip)
+        {
+            try
+            {
+                Process.Start("http://" + ip + "/");
+            }
+            catch (Exception ex)
+            {
+                logAndOutput("openMinerPage " + ip + " " + ex.Message);
+            }
+        }
+
+        private void showMessage(string english, string chinese)
+        {
+            bool en = CurLanguage.Equals(Language.m_astrSupportLanguage[0]);
+            MessageBoxEX.ShowOBDERENTool(this, en ? english : chinese, en ? "Prompt" : "提示", MessageBoxButtons.OK, MessageBoxIcon.Asterisk, new string[] { "OK" });
+        }
+
+        private void button_remoteCtrl_Click(object sender, EventArgs e)
+        {
+            List<string> ips = checkedMiners();
+            if (ips.Count == 0)
+            {
+                showMessage("Please select a miner", "请选择矿机");
+                return;
+            }
+            foreach (string ip in ips)
+            {
+                openMinerPage(ip);
+            }
+        }
+
+        private void button_monitor_Click(object sender, EventArgs e)
+        {
+            m_bMonitoring = !m_bMonitoring;
+            m_monitorTimer.Stop();
+            m_monitorTimer.Elapsed -= monitorTimer_Elapsed;
+            if (m_bMonitoring)
+            {
+                m_monitorTimer.Interval = Math.Max(1u, m_monitorInterval) * 1000.0;
+                m_monitorTimer.AutoReset = false;
+                m_monitorTimer.Elapsed += monitorTimer_Elapsed;
+                m_monitorTimer.Start();
+            }
+            LanguageInit(CurLanguage);
+        }
+
+        /// <summary>
+        /// One monitor round over the good miners; the next starts m_monitorInterval seconds after
+        /// this one ends.
+        /// </summary>
+        private void monitorTimer_Elapsed(object sender, System.Timers.ElapsedEventArgs e)
+        {
+            foreach (string ip in this.m_IPGoodMiners.ToArray())
+            {
+                if (!m_bMonitoring)
+                {
+                    return;
+                }
+                ipSyncMonitor(ip);
+            }
+            if (m_bMonitoring)
+            {
+                m_monitorTimer.Start();
+            }
+        }
+
+        private void OBDERENTool_FormClosed(object sender, FormClosedEventArgs e)
+        {
+            m_bMonitoring = false;
+            m_monitorTimer.Stop();
+            m_monitorTimer.Elapsed -= monitorTimer_Elapsed;
+        }
+
+        private void button_export_Click(object sender, EventArgs e)
+        {
+            bool en = CurLanguage.Equals(Language.m_astrSupportLanguage[0]);
+            SaveFileDialog saveFileDialog1 = new SaveFileDialog();
+            saveFileDialog1.InitialDirectory = Application.StartupPath;
+            saveFileDialog1.Title = en ? "export to CSV sheet" : "导出为CSV表格";
+            saveFileDialog1.Filter = en ? "CSV sheet(*.csv)|*.csv" : "CSV表格文件(*.csv)|*.csv";
+            saveFileDialog1.FileName = "QualaVia_" + DateTime.Now.ToString("yyyy_MM_dd_HH_mm_ss") + "_Miners.csv";
+            if (saveFileDialog1.ShowDialog() != DialogResult.OK)
+            {
+                return;
+            }
+            string fileName = Path.GetFullPath(saveFileDialog1.FileName);
+            CsvConfiguration csvConfiguration = new CsvConfiguration(CultureInfo.InvariantCulture) { ShouldQuote = (args) => true };
+            using (StreamWriter writer = new StreamWriter(fileName, false, Encoding.GetEncoding("GB2312")))
+            using (CsvWriter csvToWrite = new CsvWriter(writer, csvConfiguration, false))
+            {
+                foreach (DataGridViewColumn column in dataGridView_minerStates.Columns)
+                {
+                    csvToWrite.WriteField(column.HeaderText);
+                }
+                csvToWrite.NextRecord();
+                foreach (DataGridViewRow row in dataGridView_minerStates.Rows)
+                {
+                    if (row.Visible)
+                    {
+                        foreach (DataGridViewCell cell in row.Cells)
+                        {
+                            csvToWrite.WriteField(Convert.ToString(cell.Value));
+                        }
+                        csvToWrite.NextRecord();
+                    }
+                }
+            }
+            showMessage("File is saved to: " + fileName, "文件已保存为" + fileName);
+        }
+
+        /// <summary>
+        /// Reads the three pool rows into m_minerConfRootobject and the pool fields, and enables
+        /// each row's boxes by its check box; the custom suffix only for the custom modes.
+        /// </summary>
+        private void updatePoolRows()
+        {
+            CheckBox[] checks = { checkBox_miner1, checkBox_miner2, checkBox_miner3 };
+            ComboBox[] urls = { comboBox_minerurl1, comboBox_minerurl2, comboBox_minerurl3 };
+            TextBox[] users = { textBox_minerUser1, textBox_minerUser2, textBox_minerUser3 };
+            TextBox[] passwds = { textBox_minerPasswd1, textBox_minerPasswd2, textBox_minerPasswd3 };
+            ComboBox[] suffixes = { comboBox_MinerSuffix1, comboBox_MinerSuffix2, comboBox_MinerSuffix3 };
+            TextBox[] customs = { textBox_CustomSuffix1, textBox_CustomSuffix2, textBox_CustomSuffix3 };
+            for (int i = 0; i < 3; i++)
+            {
+                bool on = checks[i].Checked;
+                urls[i].Enabled = users[i].Enabled = passwds[i].Enabled = suffixes[i].Enabled = on;
+                customs[i].Enabled = on && Language.LanguageIsCustomSuffix(suffixes[i].Text);
+                m_minerConfRootobject.pools[i].url = urls[i].Text.Trim();
+                m_minerConfRootobject.pools[i].user = users[i].Text.Trim();
+                m_minerConfRootobject.pools[i].pass = passwds[i].Text;
+            }
+            m_bPool1Checked = checkBox_miner1.Checked;
+            m_bPool2Checked = checkBox_miner2.Checked;
+            m_bPool3Checked = checkBox_miner3.Checked;
+            m_strMinerSuffix1 = comboBox_MinerSuffix1.Text;
+            m_strMinerSuffix2 = comboBox_MinerSuffix2.Text;
+            m_strMinerSuffix3 = comboBox_MinerSuffix3.Text;
+            m_customSuffix1 = textBox_CustomSuffix1.Text.Trim();
+            m_customSuffix2 = textBox_CustomSuffix2.Text.Trim();
+            m_customSuffix3 = textBox_CustomSuffix3.Text.Trim();
+        }
+
+        private void checkBox_miner1_CheckedChanged(object sender, EventArgs e) { updatePoolRows(); }
+        private void checkBox_miner2_CheckedChanged(object sender, EventArgs e) { updatePoolRows(); }
+        private void checkBox_miner3_CheckedChanged(object sender, EventArgs e) { updatePoolRows(); }
+        private void comboBox_minerurl1_TextChanged(object sender, EventArgs e) { updatePoolRows(); }
+        private void comboBox_minerurl2_TextChanged(object sender, EventArgs e) { updatePoolRows(); }
+        private void comboBox_minerurl3_TextChanged(object sender, EventArgs e) { updatePoolRows(); }
+        private void textBox_minerUser1_TextChanged(object sender, EventArgs e) { updatePoolRows(); }
+        private void textBox_minerUser2_TextChanged(object sender, EventArgs e) { updatePoolRows(); }
+        private void textBox_minerUser3_TextChanged(object sender, EventArgs e) { updatePoolRows(); }
+        private void textBox_minerPasswd1_TextChanged(object sender, EventArgs e) { updatePoolRows(); }
+        private void textBox_minerPasswd2_TextChanged(object sender, EventArgs e) { updatePoolRows(); }
+        private void textBox_minerPasswd3_TextChanged(object sender, EventArgs e) { updatePoolRows(); }
+        private void comboBox_MinerSuffix1_TextChanged(object sender, EventArgs e) { updatePoolRows(); }
+        private void comboBox_MinerSuffix2_TextChanged(object sender, EventArgs e) { updatePoolRows(); }
+        private void comboBox_MinerSuffix3_TextChanged(object sender, EventArgs e) { updatePoolRows(); }
+        private void comboBox_minerurl1_KeyDown(object sender, KeyEventArgs e) { addTypedUrl(comboBox_minerurl1, e); }
+        private void comboBox_minerurl2_KeyDown(object sender, KeyEventArgs e) { addTypedUrl(comboBox_minerurl2, e); }
+        private void comboBox_minerurl3_KeyDown(object sender, KeyEventArgs e) { addTypedUrl(comboBox_minerurl3, e); }
+
+        /// <summary>
+        /// Enter adds the typed URL to the list once.
+        /// </summary>
+        private void addTypedUrl(ComboBox comboBox, KeyEventArgs e)
+        {
+            string url = comboBox.Text.Trim();
+            if (e.KeyCode == Keys.Enter && url.Length > 0 && !comboBox.Items.Contains(url))
+            {
+                comboBox.Items.Add(url);
+            }
+        }
+
+        private void WorkMode_checkChange(object sender, EventArgs e)
+        {
+            foreach (RadioButton radio in new RadioButton[] { radioButton_normal, radioButton_low, radioButton_sleep, radioButton_hight })
+            {
+                radio.Enabled = checkBox_workingMode.Checked;
+            }
+            if (!radioButton_low.Checked && !radioButton_sleep.Checked && !radioButton_hight.Checked)
+            {
+                radioButton_normal.Checked = true;
+            }
+        }
+
+        /// <summary>
+        /// The worker name for one miner: the template user with the suffix that the mode names,
+        /// the IP part being the last m_ipPostfix segments of the address joined by "x".
+        /// </summary>
+        private string generateMinerUserV2(string ip, string strMinerSuffix, string strUser, string strCurrentUser, string strCustomSuffix)
+        {
+            string[] segments = ip.Split('.');
+            int count = (int)Math.Min(m_ipPostfix, (uint)segments.Length);
+            string ipSuffix = string.Join("x", segments, segments.Length - count, count);
+            string currentUser = strCurrentUser ?? "";
+            switch (Language.LanguageGetMinerSuffixEnum(strMinerSuffix))
+            {
+                case MinerSuffixEnum.NoSuffix:
+                    return strUser;
+                case MinerSuffixEnum.IPSuffix:
+                    return strUser + "." + ipSuffix;
+                case MinerSuffixEnum.CustomSuffix:
+                    return strUser + "." + strCustomSuffix;
+                case MinerSuffixEnum.CustomIPSuffix:
+                    return strUser + "." + strCustomSuffix + ipSuffix;
+                case MinerSuffixEnum.KeepExistingSuffix:
+                    int dot = currentUser.IndexOf('.');
+                    return dot >= 0 ? strUser + currentUser.Substring(dot) : strUser;
+                default:
+                    return currentUser;
+            }
+        }
+
+        private void button_configAll_Click(object sender, EventArgs e)
+        {
+            startConfig(this.m_IPGoodMiners);
+        }
+
+        private void button_configSelected_Click(object sender, EventArgs e)
+        {
+            startConfig(checkedMiners());
+        }
+
+        /// <summary>
+        /// Takes NTP, work mode and the pool rows from the window and configures the miners.
+        /// </summary>
+        private void startConfig(List<string> ips)
+        {
+            if (ips.Count == 0)
+            {
+                showMessage("No miner to configure, please scan or select miners", "没有可配置的矿机，请先扫描或选择矿机");
+                return;
+            }
+            updatePoolRows();
+            m_bMiner = m_bPool1Checked || m_bPool2Checked || m_bPool3Checked;
+            m_bNTP = checkBox_NTP.Checked;
+            m_strNTPServer = textBox_NTP.Text.Trim();
+            m_bWorkingMode = checkBox_workingMode.Checked;
+            MinerWorkModeEnum mode = radioButton_low.Checked ? MinerWorkModeEnum.Low1 : radioButton_sleep.Checked ? MinerWorkModeEnum.Sleep
+                : radioButton_hight.Checked ? MinerWorkModeEnum.HighPerf : MinerWorkModeEnum.Normal;
+            m_iWorkingMode = (int)mode;
+            this.m_IPToBeChanged = new List<string>(ips);
+            textBoxConfigSuccess.Text = "";
+            textBoxConfigFail.Text = "";
+            doAsyncConfig();
+        }
+
+        private void button_rebootAll_Click(object sender, EventArgs e)
+        {
+            rebootMiners(this.m_IPGoodMiners);
+        }
+
+        private void button_rebootSelected_Click(object sender, EventArgs e)
+        {
+            rebootMiners(checkedMiners());
+        }
+
+        private void rebootMiners(List<string> ips)
+        {
+            if (ips.Count == 0)
+            {
+                showMessage("No miner to reboot, please scan or select miners", "没有可重启的矿机，请先扫描或选择矿机");
+                return;
+            }
+            foreach (string ip in ips)
+            {
+                asyncReboot(ip);
+            }
+        }
+
+        private void OBDERENTool_Load(object sender, EventArgs e)
+        {
+            this.WindowState = FormWindowState.Maximized;
+        }
+
+        private void OBDERENTool_Resize(object sender, EventArgs e)
+        {
+            // The grid follows the window through its anchors.
+        }
+
+        private void OBDERENTool_MouseHover(object sender, EventArgs e)
+        {
+        }
+
+        private FWUpgradeProgress m_FWUpgradeProgress;
+
+        /// <summary>
+        /// Upgrades the miners checked in the grid with the chosen file, at most
+        /// m_upgradeThreadNum (never more than MAX_CONNECTIONS) at once.
+        /// </summary>
+        private void button_FWUpgrade_Click(object sender, EventArgs e)
+        {
+            List<string> ips = checkedMiners();
+            if (ips.Count == 0)
+            {
+                showMessage("Please select the miners to upgrade", "请选择需要升级的矿机");
+                return;
+            }
+            OpenFileDialog openFileDialog1 = new OpenFileDialog();
+            openFileDialog1.Multiselect = false;
+            openFileDialog1.Title = CurLanguage.Equals(Language.m_astrSupportLanguage[0]) ? "Please select the firmware file" : "请选择固件文件";
+            if (openFileDialog1.ShowDialog() != DialogResult.OK)
+            {
+                return;
+            }
+            string fileName = openFileDialog1.FileName;
+            uint timeout = m_upgradeTimeout;
+            SemaphoreSlim slots = new SemaphoreSlim((int)Math.Max(1, Math.Min(m_upgradeThreadNum, Constants.MAX_CONNECTIONS)));
+            m_FWUpgradeProgress = new FWUpgradeProgress(ips.Count, this);
+            updateFWUpgradeSuccessFailedRate(ips.Count, 0, 0);
+            foreach (string ip in ips)
+            {
+                updateMinerStatus(ip, MinerStateEnum.Upgrading);
+                Task.Run(() =>
+                {
+                    bool success = false;
+                    slots.Wait();
+                    try
+                    {
+                        success = FWUpgradeClient.Upgrade(ip, fileName, timeout);
+                    }
+                    catch (Exception ex)
+                    {
+                        logAndOutput("FWUpgrade " + ip + " " + ex.Message);
+                    }
+                    finally
+                    {
+                        slots.Release();
+                    }
+                    this.BeginInvoke(new updateFWProgress(updateFWProgressHandler), ip, success);
+                });
+            }
+            m_FWUpgradeProgress.ShowDialog(this);
+        }
+
+        private void updateFWProgressHandler(string ip, bool success)
+        {
+            updateMinerStatus(ip, success ? MinerStateEnum.UpgradeSuccess : MinerStateEnum.UpgradeFail);
+            m_FWUpgradeProgress.updateProgress(success);
+        }
+
+        public void updateFWUpgradeSuccessFailedRate(int total, int success, int fail)
+        {
+            textBox_UpgradeSuccess.Text = success.ToString();
+            textBox_UpgradeFailed.Text = fail.ToString();
         }
     }
 }

@@ -1,0 +1,167 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace OBDERENTool.Tests
+{
+    /// <summary>
+    /// Runs every window of the tests on one UI thread with its own message loop, as the program
+    /// does, and closes the modal dialogs that a test opens.
+    /// </summary>
+    static class UI
+    {
+        static readonly Control m_marshal;
+
+        static UI()
+        {
+            OBDERENTool.CurLanguage = Language.m_astrSupportLanguage[0];
+            ManualResetEvent ready = new ManualResetEvent(false);
+            Control marshal = null;
+            Thread thread = new Thread(() =>
+            {
+                marshal = new Control();
+                marshal.CreateControl();
+                IntPtr handle = marshal.Handle;
+                ready.Set();
+                Application.Run();
+            });
+            thread.IsBackground = true;
+            thread.SetApartmentState(ApartmentState.STA);
+            thread.Start();
+            ready.WaitOne();
+            m_marshal = marshal;
+        }
+
+        public static string StartupPath => Path.GetDirectoryName(typeof(OBDERENTool).Assembly.Location);
+
+        public static void Run(Action action)
+        {
+            Exception error = null;
+            m_marshal.Invoke(new Action(() =>
+            {
+                try { action(); } catch (Exception ex) { error = ex; }
+            }));
+            if (error != null)
+            {
+                throw new Exception("on the UI thread: " + error.Message, error);
+            }
+        }
+
+        public static T Get<T>(Func<T> func)
+        {
+            T result = default(T);
+            Run(() => result = func());
+            return result;
+        }
+
+        /// <summary>
+        /// Starts an action that may open a modal dialog, without waiting for it.
+        /// </summary>
+        public static IAsyncResult Begin(Action action)
+        {
+            return m_marshal.BeginInvoke(action);
+        }
+
+        public static void WaitFor(Func<bool> condition, int seconds = 20)
+        {
+            Stopwatch watch = Stopwatch.StartNew();
+            while (!Get(condition))
+            {
+                if (watch.Elapsed.TotalSeconds > seconds)
+                {
+                    CloseDialogs();
+                    throw new TimeoutException("condition not met in " + seconds + " s");
+                }
+                Thread.Sleep(50);
+            }
+        }
+
+        /// <summary>
+        /// Waits for an open dialog of type T, runs handle on it on the UI thread, then waits for
+        /// it to close.
+        /// </summary>
+        public static void Dialog<T>(Action<T> handle) where T : Form
+        {
+            T form = Open<T>();
+            Run(() => handle(form));
+            WaitFor(() => !form.Visible);
+        }
+
+        public static T Open<T>() where T : Form
+        {
+            T form = null;
+            WaitFor(() => (form = Application.OpenForms.OfType<T>().LastOrDefault(f => f.Visible)) != null);
+            return form;
+        }
+
+        /// <summary>
+        /// Answers the next message box with the button of the given result; returns its text.
+        /// </summary>
+        public static string Answer(DialogResult result = DialogResult.OK)
+        {
+            string text = null;
+            Dialog<MessageBoxEX>(box =>
+            {
+                text = Find<Label>(box, "label_text").Text;
+                Find<Button>(box, "button_" + result).PerformClick();
+            });
+            return text;
+        }
+
+        public static void CloseDialogs()
+        {
+            m_marshal.BeginInvoke(new Action(() =>
+            {
+                foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList())
+                {
+                    form.DialogResult = DialogResult.Cancel;
+                }
+            }));
+        }
+
+        public static T Find<T>(Control parent, string name) where T : Control
+        {
+            return (T)parent.Controls.Find(name, true).Single();
+        }
+
+        /// <summary>
+        /// Calls a handler that no public control member raises, such as a mouse click.
+        /// </summary>
+        public static void Call(object target, string method, params object[] args)
+        {
+            target.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).Invoke(target, args);
+        }
+
+        /// <summary>
+        /// Opens the main window as the program does, after removing saved settings unless asked to
+        /// keep them.
+        /// </summary>
+        public static OBDERENTool OpenMain(bool keepSettings = false)
+        {
+            if (!keepSettings)
+            {
+                File.Delete(Path.Combine(Application.StartupPath, "QualaVia.ini"));
+                OBDERENTool.CurLanguage = Language.m_astrSupportLanguage[0];
+            }
+            return Get(() =>
+            {
+                OBDERENTool form = new OBDERENTool();
+                form.Show();
+                return form;
+            });
+        }
+
+        public static void Close(Form form)
+        {
+            Run(() => form.Close());
+        }
+    }
+}
