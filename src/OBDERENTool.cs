@@ -1344,13 +1344,22 @@ namespace OBDERENTool
 
         private void openMinerPage(string ip)
         {
+            string url = "http://" + ip + "/";
             try
             {
-                Process.Start("http://" + ip + "/");
+                Process.Start(url);
             }
-            catch (Exception ex)
+            catch (Win32Exception)
             {
-                logAndOutput("openMinerPage " + ip + " " + ex.Message);
+                // Mono on Linux opens no address by itself; xdg-open hands it to the browser.
+                try
+                {
+                    Process.Start("xdg-open", url);
+                }
+                catch (Exception ex)
+                {
+                    logAndOutput("openMinerPage " + url + " " + ex.Message);
+                }
             }
         }
 

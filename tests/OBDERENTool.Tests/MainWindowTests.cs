@@ -71,18 +71,6 @@ namespace OBDERENTool.Tests
             UI.Close(form);
         }
 
-        static void addGroup(OBDERENTool form, string start, string end, string comment)
-        {
-            UI.Begin(() => UI.Find<Button>(form, "button_IPAdd").PerformClick());
-            UI.Dialog<IPRanges>(dialog =>
-            {
-                UI.Find<TextBox>(dialog, "textBox_start").Text = start;
-                UI.Find<TextBox>(dialog, "textBox_end").Text = end;
-                UI.Find<TextBox>(dialog, "textBox_comments").Text = comment;
-                UI.Find<Button>(dialog, "button_OK").PerformClick();
-            });
-        }
-
         [Fact]
         public void IPRangeGroupIsAddedADuplicateRefusedAndItIsDeleted()
         {
@@ -90,7 +78,7 @@ namespace OBDERENTool.Tests
             try
             {
                 CheckedListBox list = UI.Find<CheckedListBox>(form, "checkedListBox_IPRange");
-                addGroup(form, "127.0.0.2", "127.0.0.3", "Farm");
+                UI.AddGroup(form, "127.0.0.2", "127.0.0.3", "Farm");
                 Assert.Equal(new object[] { "Farm: 127.0.0.2~3" }, UI.Get(() => list.Items.Cast<object>().ToArray()));
                 Assert.True(UI.Get(() => list.GetItemChecked(0)));
 
@@ -151,8 +139,8 @@ namespace OBDERENTool.Tests
             try
             {
                 CheckedListBox list = UI.Find<CheckedListBox>(form, "checkedListBox_IPRange");
-                addGroup(form, "127.0.0.2", "127.0.0.3", "A");
-                addGroup(form, "127.0.0.4", "127.0.0.5", "B");
+                UI.AddGroup(form, "127.0.0.2", "127.0.0.3", "A");
+                UI.AddGroup(form, "127.0.0.4", "127.0.0.5", "B");
                 Point first = UI.Get(() => list.GetItemRectangle(0).Location + new Size(30, 2));
                 UI.Run(() => UI.Call(form, "BigCheckedListBox_MouseClick", list, new MouseEventArgs(MouseButtons.Left, 1, first.X, first.Y, 0)));
                 Assert.False(UI.Get(() => list.GetItemChecked(0)));

@@ -159,6 +159,65 @@ namespace OBDERENTool.Tests
             });
         }
 
+        public static void AddGroup(OBDERENTool form, string start, string end, string comment)
+        {
+            Begin(() => Find<Button>(form, "button_IPAdd").PerformClick());
+            Dialog<IPRanges>(dialog =>
+            {
+                Find<TextBox>(dialog, "textBox_start").Text = start;
+                Find<TextBox>(dialog, "textBox_end").Text = end;
+                Find<TextBox>(dialog, "textBox_comments").Text = comment;
+                Find<Button>(dialog, "button_OK").PerformClick();
+            });
+        }
+
+        /// <summary>
+        /// Opens the main window, adds the range and scans it to the end.
+        /// </summary>
+        public static OBDERENTool Scan(string start, string end)
+        {
+            OBDERENTool form = OpenMain();
+            AddGroup(form, start, end, "Farm");
+            Run(() => Find<Button>(form, "button_Scan").PerformClick());
+            WaitFor(() => Find<Button>(form, "button_Scan").Enabled, 60);
+            return form;
+        }
+
+        public static string[] States(OBDERENTool form)
+        {
+            return Get(() => form.m_minerStateList.Select(m => m.State).ToArray());
+        }
+
+        /// <summary>
+        /// Types the path into the open or save file dialog that is showing and confirms it.
+        /// </summary>
+        public static void ChooseFile(string path)
+        {
+            Form dialog = null;
+            WaitFor(() => (dialog = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Visible && f.GetType().Name == "DialogForm")) != null);
+            Run(() =>
+            {
+                dialog.Controls.OfType<ComboBox>().First(c => c.DropDownStyle != ComboBoxStyle.DropDownList).Text = path;
+                dialog.Controls.OfType<Button>().First(b => b.Text == "Save" || b.Text == "Open").PerformClick();
+            });
+        }
+
+        /// <summary>
+        /// Puts an xdg-open first on the PATH that writes each address it is asked to open into
+        /// the returned file, as the system's browser would open it.
+        /// </summary>
+        public static string FakeBrowser()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "browser_" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            string opened = Path.Combine(dir, "opened.txt");
+            string script = Path.Combine(dir, "xdg-open");
+            File.WriteAllText(script, "#!/bin/sh\necho \"$@\" >> " + opened + "\n");
+            Process.Start("chmod", "+x " + script).WaitForExit();
+            Environment.SetEnvironmentVariable("PATH", dir + ":" + Environment.GetEnvironmentVariable("PATH"));
+            return opened;
+        }
+
         public static void Close(Form form)
         {
             Run(() => form.Close());
