@@ -135,9 +135,9 @@ namespace OBDERENTool.Tests
         /// <summary>
         /// Calls a handler that no public control member raises, such as a mouse click.
         /// </summary>
-        public static void Call(object target, string method, params object[] args)
+        public static object Call(object target, string method, params object[] args)
         {
-            target.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).Invoke(target, args);
+            return target.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).Invoke(target, args);
         }
 
         /// <summary>
