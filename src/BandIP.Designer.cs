@@ -344,6 +344,7 @@ namespace OBDERENTool
             this.Name = "BandIP";
             this.Text = "BandIP";
             this.Resize += new System.EventHandler(this.BandIP_Resize);
+            this.Load += new System.EventHandler(this.BandIP_load);
             ((System.ComponentModel.ISupportInitialize)(this.dataGridView_IPReportList)).EndInit();
             this.panel_BandIp.ResumeLayout(false);
             this.panel_BandIp.PerformLayout();

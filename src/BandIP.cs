@@ -101,15 +101,10 @@ namespace OBDERENTool
             // DoubleBuffered is protected on DataGridView, so it can only be set from outside
             // through reflection.
             dataGridView_IPReportList.GetType().GetProperty("DoubleBuffered", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(dataGridView_IPReportList, true, null); // 开启双缓冲，防止DataGridView闪烁
-            // Columns are generated from IPReport when DataSource is set, so the sort-mode loop
-            // below must run after this line.
+            // Columns are generated from IPReport whenever the grid binds (under Mono also when it is
+            // shown), so they are set up each time the binding completes.
+            dataGridView_IPReportList.DataBindingComplete += dataGridView_IPReportList_DataBindingComplete;
             dataGridView_IPReportList.DataSource = m_IPReportList;
-            foreach (DataGridViewColumn data in dataGridView_IPReportList.Columns)
-            {
-                // With Programmatic sort mode, header clicks don't sort. This keeps the column 0
-                // header free for the select-all toggle.
-                data.SortMode = DataGridViewColumnSortMode.Programmatic;
-            }
             foreach (string str in m_astrSupportTimeOuts)
             {
                 comboBox_TimeOut.Items.Add(str);
@@ -120,6 +115,19 @@ namespace OBDERENTool
             GetNetworkInterfacesInfo();
         }
 
+
+        private void dataGridView_IPReportList_DataBindingComplete(object sender, DataGridViewBindingCompleteEventArgs e)
+        {
+            foreach (DataGridViewColumn data in dataGridView_IPReportList.Columns)
+            {
+                // With Programmatic sort mode, header clicks don't sort. This keeps the column 0
+                // header free for the select-all toggle.
+                data.SortMode = DataGridViewColumnSortMode.Programmatic;
+                // Cells are found by property name; Mono names a column after its DisplayName.
+                data.Name = data.DataPropertyName;
+            }
+            LanguageInit(OBDERENTool.CurLanguage);
+        }
 
         private void LanguageInit_enUs()
         {

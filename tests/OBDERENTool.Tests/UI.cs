@@ -42,13 +42,22 @@ namespace OBDERENTool.Tests
 
         public static string StartupPath => Path.GetDirectoryName(typeof(OBDERENTool).Assembly.Location);
 
+        /// <summary>
+        /// Runs the action on the UI thread and waits for it; a modal dialog left open by it is
+        /// closed after 30 s, and the test fails.
+        /// </summary>
         public static void Run(Action action)
         {
             Exception error = null;
-            m_marshal.Invoke(new Action(() =>
+            IAsyncResult done = m_marshal.BeginInvoke(new Action(() =>
             {
                 try { action(); } catch (Exception ex) { error = ex; }
             }));
+            if (!done.AsyncWaitHandle.WaitOne(30000))
+            {
+                CloseDialogs();
+                throw new TimeoutException("the UI thread did not finish in 30 s");
+            }
             if (error != null)
             {
                 throw new Exception("on the UI thread: " + error.Message, error);
