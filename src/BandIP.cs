@@ -98,6 +98,13 @@ namespace OBDERENTool
             dataGridView_IPReportList.SelectionMode = DataGridViewSelectionMode.FullRowSelect;     
             dataGridView_IPReportList.MultiSelect = true;
             dataGridView_IPReportList.EditMode = DataGridViewEditMode.EditProgrammatically;
+            // Only the click handler checks a row; Mono's check box cell would toggle itself too.
+            dataGridView_IPReportList.ReadOnly = true;
+            if (Type.GetType("Mono.Runtime") != null)
+            {
+                // Mono raises no CellMouseClick for a header, only ColumnHeaderMouseClick.
+                dataGridView_IPReportList.ColumnHeaderMouseClick += dataGridView_IPReport_CellMouseClick;
+            }
             // DoubleBuffered is protected on DataGridView, so it can only be set from outside
             // through reflection.
             dataGridView_IPReportList.GetType().GetProperty("DoubleBuffered", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(dataGridView_IPReportList, true, null); // 开启双缓冲，防止DataGridView闪烁

@@ -98,7 +98,7 @@ namespace OBDERENTool
             loadSettings();
 
             dataGridView_minerStates.RowHeadersVisible = false;
-            dataGridView_minerStates.EditMode = DataGridViewEditMode.EditProgrammatically;
+            dataGridView_minerStates.ReadOnly = true;
             dataGridView_minerStates.DataSource = m_minerStateList;
             dataGridView_minerStates.DataBindingComplete += dataGridView_minerStates_DataBindingComplete;
 
