@@ -125,6 +125,10 @@ namespace OBDERENTool
 
         private void dataGridView_IPReportList_DataBindingComplete(object sender, DataGridViewBindingCompleteEventArgs e)
         {
+            if (e.ListChangedType != ListChangedType.Reset)
+            {
+                return;
+            }
             foreach (DataGridViewColumn data in dataGridView_IPReportList.Columns)
             {
                 // With Programmatic sort mode, header clicks don't sort. This keeps the column 0

@@ -101,6 +101,7 @@ namespace OBDERENTool
             dataGridView_minerStates.ReadOnly = true;
             dataGridView_minerStates.DataSource = m_minerStateList;
             dataGridView_minerStates.DataBindingComplete += dataGridView_minerStates_DataBindingComplete;
+            checkedListBox_IPRange.CheckOnClick = true;
 
             LanguageInit(CurLanguage);
             updatePoolRows();

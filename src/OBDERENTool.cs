@@ -1088,13 +1088,13 @@ namespace OBDERENTool
             httpPostAsyncVoid(ip, setEnableApiUri, postData, 5);
         }
 
+        /// <summary>
+        /// The list toggles the clicked group itself (CheckOnClick); its owner-drawn boxes are
+        /// painted anew here, since Mono does not repaint the toggled one.
+        /// </summary>
         private void BigCheckedListBox_MouseClick(object sender, MouseEventArgs e)
         {
-            int index = checkedListBox_IPRange.IndexFromPoint(e.Location);
-            if (index >= 0)
-            {
-                checkedListBox_IPRange.SetItemChecked(index, !checkedListBox_IPRange.GetItemChecked(index));
-            }
+            checkedListBox_IPRange.Invalidate();
         }
 
         /// <summary>

@@ -133,7 +133,7 @@ namespace OBDERENTool.Tests
         }
 
         [Fact]
-        public void ADoubleClickEditsTheGroupInPlaceAndAClickTogglesIt()
+        public void ADoubleClickEditsTheGroupInPlace()
         {
             OBDERENTool form = UI.OpenMain();
             try
@@ -142,8 +142,7 @@ namespace OBDERENTool.Tests
                 UI.AddGroup(form, "127.0.0.2", "127.0.0.3", "A");
                 UI.AddGroup(form, "127.0.0.4", "127.0.0.5", "B");
                 Point first = UI.Get(() => list.GetItemRectangle(0).Location + new Size(30, 2));
-                UI.Run(() => UI.Call(form, "BigCheckedListBox_MouseClick", list, new MouseEventArgs(MouseButtons.Left, 1, first.X, first.Y, 0)));
-                Assert.False(UI.Get(() => list.GetItemChecked(0)));
+                UI.Run(() => list.SetItemChecked(0, false));
 
                 UI.Begin(() => UI.Call(form, "BigCheckedListBox_MouseDoubleClick", list, new MouseEventArgs(MouseButtons.Left, 2, first.X, first.Y, 0)));
                 UI.Dialog<IPRanges>(dialog =>
