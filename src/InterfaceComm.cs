@@ -491,7 +491,6 @@ namespace OBDERENTool
         static async Task<bool> getMinerPools(uint timeout,   minerState miner)
         {
             string url_Pool = "http://" + miner.IP + @"/cgi-bin/luci/get_miner_conf.cgi";
-            bool bRet = false;
 
             // miner 规则参数
             string strPool = await asyncCheckAndGet(miner.IP, url_Pool, timeout, m_iRetryNum);
