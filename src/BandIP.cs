@@ -36,6 +36,10 @@ namespace OBDERENTool
         NetworkInfo m_CurrentNetworkInfo;
         BindingList<IPReport> m_IPReportList;
         private bool m_bStart;
+        /// <summary>
+        /// Numbers the configure runs, so a worker that a later run replaced stops.
+        /// </summary>
+        private int m_iSettingRun;
         private uint m_uiTimeOut;
         private uint m_uiLastIPSeg;
       
@@ -822,10 +826,12 @@ namespace OBDERENTool
                         continue;
                     }
                     logAndOutput("UDP收到数据失败");
+                    continue;
                 }
                 catch (Exception ex)
                 {
                     logAndOutput("UDP收到数据失败");
+                    continue;
                 }
                 var udp_res = Encoding.ASCII.GetString(msg, 0, count);
                 logAndOutput("UDP收到数据:" + udp_res);
@@ -945,6 +951,10 @@ namespace OBDERENTool
             {                
                 return false;
             }
+            finally
+            {
+                pingSender.Dispose();
+            }
         }
 
         /// <summary>
@@ -1003,13 +1013,13 @@ namespace OBDERENTool
         /// <summary>
         /// Runs on a thread-pool thread and handles devices one at a time in list order. m_bStart
         /// is checked before each device, so a cancel takes effect only after the current device
-        /// finishes.
+        /// finishes. A worker whose run (ob) is no longer the latest stops there as well.
         /// </summary>
         private async void DoAsyncStartSettingIP(Object ob)
         {
             foreach (IPReport ipReport in m_IPReportList)
             {
-                if(m_bStart == false)
+                if(m_bStart == false || (int)ob != m_iSettingRun)
                 {
                     logAndOutput("取消配置");
                     break;
@@ -1023,9 +1033,9 @@ namespace OBDERENTool
                 var bGotRes = await handleSettingIP(ipReport);
                 logAndOutput("配置 " + ipReport.CurrentIP + " " + bGotRes.ToString());
             }
-            // The end handler runs only when the loop was not cancelled. On cancel,
+            // The end handler runs only when the loop was not cancelled or replaced. On cancel,
             // SettingIP_Click has already shown the results and re-enabled the controls.
-            if (m_bStart)
+            if (m_bStart && (int)ob == m_iSettingRun)
             {
                 try
                 {
@@ -1054,7 +1064,7 @@ namespace OBDERENTool
                 ipReport.eIPReportStateEnum = IPReportStateEnum.SettingSatrt;
                 ipReport.State = Language.LanguageGetIPReportState(IPReportStateEnum.SettingSatrt);
             }
-            ThreadPool.QueueUserWorkItem(DoAsyncStartSettingIP);
+            ThreadPool.QueueUserWorkItem(DoAsyncStartSettingIP, ++m_iSettingRun);
         }
         private bool SettingIPParamsCheck()
         {            
@@ -1381,51 +1391,58 @@ namespace OBDERENTool
                 strFileName = openFileDialog1.FileName;
                 // GB2312 matches the encoding used by export, so text written in Chinese
                 // round-trips.
-                using (StreamReader streamReader = new StreamReader(strFileName, Encoding.GetEncoding("GB2312")))
-                {                    
-                    // Records are read as dynamic, so the file must have the header names
-                    // CurrentIP, TargetIP, MAC and State. A missing column throws while the row is
-                    // built, and that is reported as a format error.
-                    using (var reader = new CsvReader(streamReader, CultureInfo.InvariantCulture, false))
-                    {
-                        var records = reader.GetRecords<dynamic>();
-                        var temp_IPReportList = new BindingList<IPReport>();
-                        foreach (var res in records)
+                try
+                {
+                    using (StreamReader streamReader = new StreamReader(strFileName, Encoding.GetEncoding("GB2312")))
+                    {                    
+                        // Records are read as dynamic, so the file must have the header names
+                        // CurrentIP, TargetIP, MAC and State. A missing column throws while the row is
+                        // built, and that is reported as a format error.
+                        using (var reader = new CsvReader(streamReader, CultureInfo.InvariantCulture, false))
                         {
-                            try
+                            var records = reader.GetRecords<dynamic>();
+                            var temp_IPReportList = new BindingList<IPReport>();
+                            foreach (var res in records)
                             {
-                                var ipReport = new IPReport(res.CurrentIP, res.TargetIP, res.MAC)
+                                try
                                 {
-                                    State = res.State
-                                };
-                                // The stored state enum is recovered from the displayed State
-                                // text. This depends on the text matching one of the language
-                                // tables.
-                                ipReport.eIPReportStateEnum = Language.LanguageGeteIPReportStateEnum(ipReport.State);
-                                temp_IPReportList.Add(ipReport);
+                                    var ipReport = new IPReport(res.CurrentIP, res.TargetIP, res.MAC)
+                                    {
+                                        State = res.State
+                                    };
+                                    // The stored state enum is recovered from the displayed State
+                                    // text. This depends on the text matching one of the language
+                                    // tables.
+                                    ipReport.eIPReportStateEnum = Language.LanguageGeteIPReportStateEnum(ipReport.State);
+                                    temp_IPReportList.Add(ipReport);
+                                }
+                                catch (Exception ex)
+                                {
+                                    MessageBoxEX.ShowOBDERENTool(this, "The imported file format is incorrect, please check the file format", "Static IP config Import");
+                                    // Rows go into a temporary list first, so a bad row leaves the
+                                    // current list untouched when this returns early.
+                                    return;
+                                }
                             }
-                            catch (Exception ex)
-                            {
-                                MessageBoxEX.ShowOBDERENTool(this, "The imported file format is incorrect, please check the file format", "Static IP config Import");
-                                // Rows go into a temporary list first, so a bad row leaves the
-                                // current list untouched when this returns early.
-                                return;
-                            }
-                        }
-                        UInt32 uiNumber = 1;
-                        // The current list is replaced only after the whole file has been parsed,
-                        // and the rows are renumbered from 1.
-                        m_IPReportList.Clear();
-                        if (temp_IPReportList.Count > 0)
-                        {                            
-                            foreach (var ipReport in temp_IPReportList)
-                            {
-                                ipReport.Num = uiNumber.ToString();
-                                m_IPReportList.Add(ipReport);
-                                uiNumber++;
+                            UInt32 uiNumber = 1;
+                            // The current list is replaced only after the whole file has been parsed,
+                            // and the rows are renumbered from 1.
+                            m_IPReportList.Clear();
+                            if (temp_IPReportList.Count > 0)
+                            {                            
+                                foreach (var ipReport in temp_IPReportList)
+                                {
+                                    ipReport.Num = uiNumber.ToString();
+                                    m_IPReportList.Add(ipReport);
+                                    uiNumber++;
+                                }
                             }
                         }
                     }
+                }
+                catch (Exception ex)
+                {
+                    MessageBoxEX.ShowOBDERENTool(this, "The imported file is in use", "Static IP config Import");
                 }
             }
         }      
@@ -1534,9 +1551,8 @@ namespace OBDERENTool
                 {
                     logAndOutput("exportCSVEN, m_lockObject happen exception ");
                 }
-                // The writer opens with append set to true. Choosing an existing file adds a
-                // second header line and its rows after the old content.
-                using (var writer = new StreamWriter(fileName, true, Encoding.GetEncoding("GB2312")))
+                // The writer opens with append set to false, so a file chosen again is replaced.
+                using (var writer = new StreamWriter(fileName, false, Encoding.GetEncoding("GB2312")))
                 using (var csvToWrite = new CsvWriter(writer, csvConfiguration, false))
                 {
                     csvToWrite.WriteRecords(data_one_lines);
@@ -1579,7 +1595,7 @@ namespace OBDERENTool
                 {
                     logAndOutput("exportCSVCN, m_lockObject happen exception ");
                 }
-                using (var writer = new StreamWriter(fileName, true, Encoding.GetEncoding("GB2312")))
+                using (var writer = new StreamWriter(fileName, false, Encoding.GetEncoding("GB2312")))
                 using (var csvToWrite = new CsvWriter(writer, csvConfiguration, false))
                 {
                     csvToWrite.WriteRecords(data_one_lines);

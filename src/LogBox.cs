@@ -39,7 +39,7 @@ namespace OBDERENTool
 			{
 				// 读取txt文件
 				string content = File.ReadAllText(FilePath);
-				content = content.Replace("\n", Environment.NewLine);
+				content = content.Replace("\r\n", "\n").Replace("\n", Environment.NewLine);
 				// 将文件内容显示在对话框溢出文本
 				textBox_FileLog.Text = content;
 			}

@@ -80,7 +80,7 @@ namespace OBDERENTool
                 // is neither counted in m_statusexp nor shown as refused.
                 if (!m_bCancelScan)
                 {
-                    m_statusexp++;
+                    Interlocked.Increment(ref m_statusexp);
                     updateMinerStatus(ip, MinerStateEnum.SysInfoRefused);
                     logAndOutput("ipAsyncScan get system info 被拒:" + ip);
                 }
@@ -89,7 +89,7 @@ namespace OBDERENTool
 
             if (false == updateMinerSystemInfo(ip, resultSystemInfo))
             {
-                m_statusexp++;
+                Interlocked.Increment(ref m_statusexp);
                 updateMinerStatus(ip, MinerStateEnum.SysInfoFailed);
                 logAndOutput("ipAsyncScan get system info 失败或异常:" + ip);
                 return;
@@ -101,7 +101,7 @@ namespace OBDERENTool
             {
                 if (!m_bCancelScan)
                 {
-                    m_statusexp++;
+                    Interlocked.Increment(ref m_statusexp);
                     updateMinerStatus(ip, MinerStateEnum.PoolRefused);
                     logAndOutput("ipAsyncScan get pools 被拒:" + ip);
                 }
@@ -110,7 +110,7 @@ namespace OBDERENTool
 
             if (false == updateMinerPools(ip, resultPools))
             {
-                m_statusexp++;
+                Interlocked.Increment(ref m_statusexp);
                 updateMinerStatus(ip, MinerStateEnum.PoolFailed);
                 logAndOutput("ipAsyncScan get pools 失败:" + ip);
                 return;
@@ -122,7 +122,7 @@ namespace OBDERENTool
             {
                 if (!m_bCancelScan)
                 {
-                    m_statusexp++;
+                    Interlocked.Increment(ref m_statusexp);
                     updateMinerStatus(ip, MinerStateEnum.PowerRefused);
                     logAndOutput("ipAsyncScan get power 被拒:" + ip);
                 }
@@ -131,7 +131,7 @@ namespace OBDERENTool
 
             if (false == updateMinerPower(ip, resultPower))
             {
-                m_statusexp++;
+                Interlocked.Increment(ref m_statusexp);
                 updateMinerStatus(ip, MinerStateEnum.PowerFailed);
                 logAndOutput("ipAsyncScan get power 失败:" + ip);
                 return;
@@ -147,7 +147,7 @@ namespace OBDERENTool
                 {
                     if (!m_bCancelScan)
                     {
-                        m_statusexp++;
+                        Interlocked.Increment(ref m_statusexp);
                         updateMinerStatus(ip, MinerStateEnum.WorkModeRefused);
                         logAndOutput("ipAsyncScan get working mode 被拒:" + ip);
                     }
@@ -156,7 +156,7 @@ namespace OBDERENTool
             
                 if (false == updateMinerWorkingMode(ip, resultWorkingMode))
                 {
-                    m_statusexp++;
+                    Interlocked.Increment(ref m_statusexp);
                     updateMinerStatus(ip, MinerStateEnum.WorkModeFailed);
                     logAndOutput("ipAsyncScan get working mode 失败:" + ip);
                     return;
@@ -164,15 +164,18 @@ namespace OBDERENTool
             }
             else
             {
-                m_normal++;
+                Interlocked.Increment(ref m_normal);
             }
 
             logAndOutput("ipAsyncScan add to good miners." + ip);
 
-            // m_alive and m_normal are incremented from many pool threads without a lock, and
-            // m_IPGoodMiners is added to the same way.
-            m_alive++;
-            this.m_IPGoodMiners.Add(ip);
+            // Many pool threads finish at the same moment, so the count and the list change
+            // under the lock.
+            lock (m_lockObject)
+            {
+                m_alive++;
+                this.m_IPGoodMiners.Add(ip);
+            }
             updateMinerStatus(ip, MinerStateEnum.Normal);
         }
 
@@ -318,11 +321,11 @@ namespace OBDERENTool
 
             for(uint i = s1_start; i <= s1_end; ++i)
             {
-                for(uint j = s2_start; j <= s2_end; ++j)
+                for(uint j = s2_start; j <= (i == s1_end ? s2_end : 255); ++j)
                 {
-                    for(uint k = s3_start; k <= s3_end; ++k)
+                    for(uint k = s3_start; k <= (i == s1_end && j == s2_end ? s3_end : 255); ++k)
                     {
-                        for(uint l = s4_start; l <= s4_end; ++l)
+                        for(uint l = s4_start; l <= (i == s1_end && j == s2_end && k == s3_end ? s4_end : 255); ++l)
                         {
                             ip = new ip_address(i, j, k, l);
                             // An address can appear in several checked ranges or groups; this
@@ -338,16 +341,13 @@ namespace OBDERENTool
 
                             }
                         }
-                        // Widen the last octet to its full span once the first sub-range has been
-                        // walked, so every following third-octet value covers .0 through .255.
+                        // After the start address each lower octet starts at 0, and it runs to 255
+                        // except on the way to the end address, where it stops at the end's octet.
                         s4_start = 0;
-                        s4_end = 255;
                     }
                     s3_start = 0;
-                    s3_end = 255;
                 }
                 s2_start = 0;
-                s2_end = 255;
             }
         }
 
@@ -904,7 +904,7 @@ namespace OBDERENTool
 
                 logAndOutput("asyncConfig working mode:" + workModeURL);
                 // The working-mode post uses a fixed timeout of 32, not m_configTimeout. A null
-                // reply here is not counted as a failure.
+                // reply counts as a failure.
                 string result = await httpPostAsync(ip, workModeURL, workModeData, 32);
 
                 if (result != null)
@@ -931,6 +931,10 @@ namespace OBDERENTool
                         logAndOutput("asyncConfig working mode exception" + e.ToString());
                     }
 
+                }
+                else
+                {
+                    iFailCount++;
                 }
             }
 

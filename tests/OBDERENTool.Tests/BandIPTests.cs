@@ -172,6 +172,45 @@ namespace OBDERENTool.Tests
             }
         }
 
+        static int requests(MinerStub.MinerMachine machine, string path)
+        {
+            lock (machine.Requests)
+            {
+                return machine.Requests.Count(r => r.EndsWith(path));
+            }
+        }
+
+        [Fact]
+        public void SetIPCancelledAndStartedAgainWhileAMachineIsBusyConfiguresTheNextOnlyOnce()
+        {
+            using (Machines machines = new Machines("127.0.0.2", "127.0.0.3"))
+            {
+                withWindow((form, window) =>
+                {
+                    hear(window, "127.0.5.", "20", machines);
+                    Button setIP = UI.Find<Button>(window, "button_SettingIP");
+                    UI.Run(() => UI.Find<ComboBox>(window, "comboBox_TimeOut").SelectedItem = "10");
+                    lock (machines[0].Sync)
+                    {
+                        UI.Run(() =>
+                        {
+                            clickCheckColumn(window, -1);
+                            setIP.PerformClick();
+                        });
+                        UI.WaitFor(() => requests(machines[0], "get_network_info.cgi") == 1);
+                        // Cancelled and started again while the first run still waits on it.
+                        UI.Run(() => setIP.PerformClick());
+                        UI.Run(() => setIP.PerformClick());
+                        UI.WaitFor(() => requests(machines[0], "get_network_info.cgi") == 2);
+                    }
+                    UI.WaitFor(() => setIP.Text == "SettingIP" && machines[1].RebootCount > 0);
+                    System.Threading.Thread.Sleep(500);
+                    Assert.Equal(1, requests(machines[1], "set_network_conf.cgi"));
+                    Assert.Equal(new[] { "Success", "Success" }, UI.Get(() => rows(window).Select(r => r.State).ToArray()));
+                });
+            }
+        }
+
         [Fact]
         public void ExportThenImportGivesTheSameRowsAndAMalformedFileIsRefused()
         {
@@ -193,6 +232,12 @@ namespace OBDERENTool.Tests
                 UI.Begin(() => UI.Find<Button>(window, "button_Export").PerformClick());
                 UI.ChooseFile(file);
                 Assert.Contains(file, UI.Answer());
+                // Exported again over the same file, after the save dialog asks, it is replaced.
+                UI.Begin(() => UI.Find<Button>(window, "button_Export").PerformClick());
+                UI.ChooseFile(file);
+                Form prompt = UI.Open<Form>(f => f.GetType().Name == "MessageBoxForm");
+                UI.Run(() => prompt.Controls.OfType<Button>().First(b => b.Text == "OK").PerformClick());
+                Assert.Contains(file, UI.Answer());
 
                 UI.Run(() => rows(window).Clear());
                 UI.Begin(() => UI.Find<Button>(window, "button_Import").PerformClick());
@@ -204,6 +249,12 @@ namespace OBDERENTool.Tests
                 UI.Begin(() => UI.Find<Button>(window, "button_Import").PerformClick());
                 UI.ChooseFile(bad);
                 Assert.Contains("format is incorrect", UI.Answer());
+                Assert.Equal(2, UI.Get(() => rows(window).Count));
+
+                File.WriteAllText(bad, "CurrentIP,CurrentIP,TargetIP,State\n127.0.0.2,127.0.0.2,127.0.5.2,Success\n");
+                UI.Begin(() => UI.Find<Button>(window, "button_Import").PerformClick());
+                UI.ChooseFile(bad);
+                Assert.Contains("in use", UI.Answer());
                 Assert.Equal(2, UI.Get(() => rows(window).Count));
             });
             Directory.Delete(dir, true);

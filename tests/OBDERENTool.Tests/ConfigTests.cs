@@ -115,6 +115,14 @@ namespace OBDERENTool.Tests
                     Assert.Contains("total:2,success:1,fail:1", configure(form, "button_configAll"));
                     Assert.Equal("1", UI.Get(() => UI.Find<TextBox>(form, "textBoxConfigFail").Text));
                     Assert.Equal(new[] { "ConfigSuccess", "ConfigFail" }, UI.States(form));
+
+                    // Only the work mode: no answer to its post fails too.
+                    UI.Run(() =>
+                    {
+                        UI.Find<CheckBox>(form, "checkBox_miner1").Checked = false;
+                        UI.Find<CheckBox>(form, "checkBox_workingMode").Checked = true;
+                    });
+                    Assert.Contains("total:2,success:1,fail:1", configure(form, "button_configAll"));
                 }
                 finally
                 {

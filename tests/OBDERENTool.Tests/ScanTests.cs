@@ -75,6 +75,20 @@ namespace OBDERENTool.Tests
         }
 
         [Fact]
+        public void ARangeAcrossTheThirdOctetListsOnlyTheAddressesInIt()
+        {
+            OBDERENTool form = UI.Scan("127.0.0.254", "127.0.1.1");
+            try
+            {
+                Assert.Equal(new[] { "127.0.0.254", "127.0.0.255", "127.0.1.0", "127.0.1.1" }, UI.Get(() => form.m_minerStateList.Select(m => m.IP).ToArray()));
+            }
+            finally
+            {
+                UI.Close(form);
+            }
+        }
+
+        [Fact]
         public void CancelStopsTheAddressesNotYetStarted()
         {
             OBDERENTool form = UI.OpenMain();

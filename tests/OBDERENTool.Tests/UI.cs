@@ -104,10 +104,10 @@ namespace OBDERENTool.Tests
             WaitFor(() => !form.Visible);
         }
 
-        public static T Open<T>() where T : Form
+        public static T Open<T>(Func<T, bool> which = null) where T : Form
         {
             T form = null;
-            WaitFor(() => (form = Application.OpenForms.OfType<T>().LastOrDefault(f => f.Visible)) != null);
+            WaitFor(() => (form = Application.OpenForms.OfType<T>().LastOrDefault(f => f.Visible && (which == null || which(f)))) != null);
             return form;
         }
 
@@ -198,17 +198,17 @@ namespace OBDERENTool.Tests
         }
 
         /// <summary>
-        /// Types the path into the open or save file dialog that is showing and confirms it.
+        /// Types the path into the open or save file dialog that is showing and confirms it, without
+        /// waiting for what that opens.
         /// </summary>
         public static void ChooseFile(string path)
         {
-            Form dialog = null;
-            WaitFor(() => (dialog = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Visible && f.GetType().Name == "DialogForm")) != null);
-            Run(() =>
+            Form dialog = Open<Form>(f => f.GetType().Name == "DialogForm");
+            Begin(new Action(() =>
             {
                 dialog.Controls.OfType<ComboBox>().First(c => c.DropDownStyle != ComboBoxStyle.DropDownList).Text = path;
                 dialog.Controls.OfType<Button>().First(b => b.Text == "Save" || b.Text == "Open").PerformClick();
-            });
+            }));
         }
 
         /// <summary>
