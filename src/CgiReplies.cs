@@ -95,4 +95,24 @@ namespace OBDERENTool
         public string strDefGateWay;
         public System.Collections.Generic.List<string> ListDNS;
     }
+
+    public class minerConfig
+    {
+        public string user;
+        public string passwd;
+    }
+
+    public class minerStatus
+    {
+        public string stats { get; set; }
+        public string code { get; set; }
+        public string msg { get; set; }
+    }
+
+    public class ntpResult
+    {
+        public int code { get; set; }
+        public string error { get; set; }
+        public string[] body { get; set; }
+    }
 }
