@@ -135,7 +135,7 @@ namespace OBDERENTool
         }
 
         #region 控件布局记录与缩放
-        // 第一步：记录页面上所有控件的初始位置和大小
+        // 记录页面上所有控件的初始位置和大小
         private void setTag(Control cons)
         {
             foreach (Control con in cons.Controls)
@@ -150,7 +150,7 @@ namespace OBDERENTool
             }
         }
 
-        // 第二步：根据设置的参数，设置完全屏后控件的大小和位置
+        // 根据设置的参数，设置完全屏后控件的大小和位置
         private void setControls(float newx, float newy, Control cons)
         {
             foreach (Control con in cons.Controls)
@@ -215,7 +215,7 @@ namespace OBDERENTool
             }
         }
 
-        // 第三步：在窗口大小改变时调用
+        // 在窗口大小改变时调用
         private void ReWinformLayout()
         {
             // Ratios are taken against the size captured in the constructor; a form twice as wide
