@@ -792,16 +792,15 @@ namespace OBDERENTool
             int attempt = 0;
             int count = 0;
             Socket udpServerSocket = new Socket(AddressFamily.InterNetwork, SocketType.Dgram, ProtocolType.Udp);
-            IPEndPoint rippep = new IPEndPoint(IPAddress.Any, 9999);
-            IPEndPoint Remote = new IPEndPoint(IPAddress.Any, 0);
-            EndPoint senderRemote = (EndPoint)Remote;
+            IPEndPoint localEndPoint = new IPEndPoint(IPAddress.Any, 9999);
+            EndPoint senderRemote = new IPEndPoint(IPAddress.Any, 0);
             // The 500 ms receive timeout makes the blocking ReceiveFrom return regularly, so the
             // loop sees m_bStart cleared within about half a second of a cancel.
             udpServerSocket.ReceiveTimeout = 500;
             // ReuseAddress lets a new listening run bind UDP port 9999 again right after the
             // previous socket was closed.
             udpServerSocket.SetSocketOption(SocketOptionLevel.Socket, SocketOptionName.ReuseAddress, true);
-            udpServerSocket.Bind(rippep);
+            udpServerSocket.Bind(localEndPoint);
             byte[] msg = new byte[256];
             logAndOutput("开始监听");
             while (true)

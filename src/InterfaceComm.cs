@@ -58,8 +58,7 @@ namespace OBDERENTool
                 {
                     // Integer division truncates, so "45678" gives 45. An empty reading leaves its
                     // side blank, giving for example "45/".
-                    int temp = (Convert.ToInt32(stats.STATS[0].chain[i].temp_chip[0]) / 1000);
-                    strChainTemp1 = temp.ToString();
+                    strChainTemp1 = (Convert.ToInt32(stats.STATS[0].chain[i].temp_chip[0]) / 1000).ToString();
                 }
                 if (!stats.STATS[0].chain[i].temp_chip[1].Equals(""))
                 {
@@ -285,8 +284,7 @@ namespace OBDERENTool
                 else
                     logAndOutput("InterfaceComm asyncGetAndUpdate get:" + url + i.ToString());
 
-                string strThird =  await httpGetAsync(ip, url, timeout);
-                strRet = strThird;
+                strRet = await httpGetAsync(ip, url, timeout);
             }
 
             return strRet;

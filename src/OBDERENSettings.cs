@@ -530,8 +530,8 @@ namespace OBDERENTool
         {
             // The ratios are against the size captured in the constructor before maximizing.
             // Example: x = 1000 and a current Width of 1500 give newx = 1.5.
-            float newx = (System.Convert.ToSingle(this.Width)) / this.x;
-            float newy = (System.Convert.ToSingle(this.Height)) / this.y;
+            float newx = this.Width / this.x;
+            float newy = this.Height / this.y;
             setControls(newx, newy, this);
         }
 
